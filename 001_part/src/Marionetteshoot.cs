@@ -1,0 +1,80 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Lays out its GUITexture from the screen size every frame. ExecuteInEditMode lets Update run in
+/// the editor too.
+/// </summary>
+[RequireComponent(typeof(GUITexture))]
+[ExecuteInEditMode]
+[Serializable]
+// ReSharper disable once CheckNamespace
+public class Marionetteshoot : MonoBehaviour
+{
+
+    int touchCount = 0;
+    public Texture2D FireTexture;
+    public Texture2D FireNot;
+
+    /// <summary>
+    /// Static, so every instance shares one value.
+    /// </summary>
+    [NonSerialized]
+    public static float marionettespeed = 0.7f;
+
+    public float posx;
+    public float posy;
+    public float wid;
+    public float heig;
+
+    public virtual void Update()
+    {
+        // Rect is a struct, so each edited copy must be assigned back to pixelInset.
+        float height = Screen.width / wid;
+        Rect pixelInset = GetComponent<GUITexture>().pixelInset;
+        float num1 = height;
+        pixelInset.width = num1;
+        Rect local1 = pixelInset;
+        GetComponent<GUITexture>().pixelInset = local1;
+
+        float num2 = Screen.height / heig;
+        Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+        float num3 = num2;
+        pixelInset2.height = num3;
+        Rect local2 = pixelInset2;
+        GetComponent<GUITexture>().pixelInset = local2;
+
+
+        // Screen.width / 2 is integer division: 1921 gives 960, and posx 4 then gives x 240.
+        float num4 = Screen.width / 2 / posx;
+        Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+        float num5 = num4;
+        pixelInset3.x = num5;
+        Rect local3 = pixelInset3;
+        GetComponent<GUITexture>().pixelInset = local3;
+
+        float num6 = Screen.height / 2 / posy;
+        Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
+        float num7 = num6;
+        pixelInset4.y = num7;
+        Rect local4 = pixelInset4;
+        GetComponent<GUITexture>().pixelInset = local4;
+
+        // The last touch in the list decides the texture. With no touches, the previous texture
+        // stays.
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            Touch touch = Input.GetTouch(i);
+            if (GetComponent<GUITexture>().HitTest(touch.position))
+            {
+                ++touchCount;
+                GetComponent<GUITexture>().texture = FireTexture;
+                // Sent once for each touch on the button per frame. Needs an active object tagged
+                // "Marionette".
+                GameObject.FindWithTag("Marionette").SendMessageUpwards("Checker");
+            }
+            else
+                GetComponent<GUITexture>().texture = FireNot;
+        }
+    }
+}

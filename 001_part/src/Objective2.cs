@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Objective2 : MonoBehaviour {
+    ObjectiveManager objManager;
+    public virtual void Start() {
+        		// Needs a Player object carrying ObjectiveManager; it is looked up once.
+        		objManager = (ObjectiveManager)GameObject.Find("Player").GetComponent(typeof(ObjectiveManager));
+    }
+    public virtual void OnTriggerEnter(Collider Col) {
+        if(Col.tag == "Player")
+        {
+            		Destroy(this.gameObject);
+            		// Sets objective2 alone, so the manager shows only texture2.
+            		objManager.objective2 = true;
+    		objManager.objective1 = false;
+            		objManager.objective3 = false;
+            		objManager.objective4 = false;	
+           		objManager.objective5 = false;	
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent( typeof( GUITexture ) )]
+[ExecuteInEditMode]
+public class PlayerShoot2 : MonoBehaviour
+{
+	private int touchCount;
+
+	public Texture2D FireTexture;
+
+	public Texture2D FireNot;
+
+	public float PositionDivisorX;
+
+	public float posy;
+
+	public float DesignWidth;
+
+	public float heig;
+
+	public PlayerShoot2()
+	{
+	}
+
+	public virtual  void Update()
+	{
+		int i;
+		Touch @touch;
+		// Size and position are recomputed every frame from the current screen. For example, a
+		// DesignWidth of 20 on a 1280-wide screen gives 64 pixels.
+		float wscale = Screen.width / DesignWidth;
+		Rect temp = GetComponent<GUITexture>().pixelInset;
+		temp.width = wscale;
+		GetComponent<GUITexture>().pixelInset = temp;
+		float hscale = Screen.height / heig;
+		temp = GetComponent<GUITexture>().pixelInset;
+		temp.height = hscale;
+		GetComponent<GUITexture>().pixelInset = temp;
+		// Screen.width / 2 is integer division: 1281 / 2 gives 640, and a divisor of 2 then gives
+		// 320.
+		float temp1 = Screen.width / 2 / PositionDivisorX;
+		temp = GetComponent<GUITexture>().pixelInset;
+		temp.x = temp1;
+		GetComponent<GUITexture>().pixelInset = temp;
+		float temp2 = Screen.height / 2 / posy;
+		temp = GetComponent<GUITexture>().pixelInset;
+		temp.y = temp2;
+		GetComponent<GUITexture>().pixelInset = temp;
+		for ( i = 0; i < Input.touchCount; i++ )
+		{
+			@touch = Input.GetTouch( i );
+			// The button texture ends up showing the last touch checked. FindWithTag must find a
+			// "Player", or this throws.
+			if ( GetComponent<GUITexture>().HitTest( @touch.position ) )
+			{
+				touchCount++;
+				GetComponent<GUITexture>().texture = FireTexture;
+				GameObject.FindWithTag("Player").SendMessage( "Fire" );
+			}
+			else
+			{
+				GetComponent<GUITexture>().texture = FireNot;
+			}
+		}
+	}
+
+	public virtual  void Main()
+	{
+	}
+}

@@ -1,0 +1,71 @@
+using UnityEngine;
+using System;
+
+[RequireComponent(typeof(GUITexture))]
+[ExecuteInEditMode]
+[Serializable]
+// ReSharper disable once CheckNamespace
+public class SFreddyshoot : MonoBehaviour
+{
+
+    int touchCount = 0;
+    public Texture2D FireTexture;
+    public Texture2D FireNot;
+
+    public float posx;
+    public float posy;
+    public float wid;
+    public float heig;
+
+    public virtual void Update()
+    {
+        // Rect is a struct: pixelInset is copied, edited and assigned back. Screen width 1920 with
+        // wid 8 gives 240.
+        float height = Screen.width / wid;
+        Rect pixelInset = GetComponent<GUITexture>().pixelInset;
+        float num1 = height;
+        pixelInset.width = num1;
+        Rect local1 = pixelInset;
+        GetComponent<GUITexture>().pixelInset = local1;
+
+        float num2 = Screen.height / heig;
+        Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+        float num3 = num2;
+        pixelInset2.height = num3;
+        Rect local2 = pixelInset2;
+        GetComponent<GUITexture>().pixelInset = local2;
+
+
+        // Integer division happens before dividing by posx: 1921 / 2 is 960, and 960 / 4 is 240.
+        float num4 = Screen.width / 2 / posx;
+        Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+        float num5 = num4;
+        pixelInset3.x = num5;
+        Rect local3 = pixelInset3;
+        GetComponent<GUITexture>().pixelInset = local3;
+
+        float num6 = Screen.height / 2 / posy;
+        Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
+        float num7 = num6;
+        pixelInset4.y = num7;
+        Rect local4 = pixelInset4;
+        GetComponent<GUITexture>().pixelInset = local4;
+
+        // The texture is set per touch, so the last touch decides. With none, it is left
+        // unchanged.
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            Touch touch = Input.GetTouch(i);
+            if (GetComponent<GUITexture>().HitTest(touch.position))
+            {
+                ++touchCount;
+                GetComponent<GUITexture>().texture = FireTexture;
+                // Fires once per touch on the button each frame. Requires an active object tagged
+                // "SFreddy".
+                GameObject.FindWithTag("SFreddy").SendMessageUpwards("Checker");
+            }
+            else
+                GetComponent<GUITexture>().texture = FireNot;
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+using System;
+
+[RequireComponent(typeof(GUITexture))]
+[ExecuteInEditMode]
+[Serializable]
+// ReSharper disable once CheckNamespace
+public class Shoot : MonoBehaviour
+{
+
+    int touchCount = 0;
+    public Texture2D FireTexture;
+    public Texture2D FireNot;
+
+    public float posx;
+    public float posy;
+    public float wid;
+    public float heig;
+
+    public virtual void Update()
+    {
+        // Example: 1920 / wid 8 = 240. Rect is a struct, so the edited copy must be assigned back.
+        float height = Screen.width / wid;
+        Rect pixelInset = GetComponent<GUITexture>().pixelInset;
+        float num1 = height;
+        pixelInset.width = num1;
+        Rect local1 = pixelInset;
+        GetComponent<GUITexture>().pixelInset = local1;
+
+        float num2 = Screen.height / heig;
+        Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+        float num3 = num2;
+        pixelInset2.height = num3;
+        Rect local2 = pixelInset2;
+        GetComponent<GUITexture>().pixelInset = local2;
+
+
+        // Screen.width / 2 is integer division, so 1921 becomes 960. posx 0 yields infinity.
+        float num4 = Screen.width / 2 / posx;
+        Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+        float num5 = num4;
+        pixelInset3.x = num5;
+        Rect local3 = pixelInset3;
+        GetComponent<GUITexture>().pixelInset = local3;
+
+        float num6 = Screen.height / 2 / posy;
+        Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
+        float num7 = num6;
+        pixelInset4.y = num7;
+        Rect local4 = pixelInset4;
+        GetComponent<GUITexture>().pixelInset = local4;
+
+        // The last touch sets the final texture. If no touches are present, the texture is not
+        // changed.
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            Touch touch = Input.GetTouch(i);
+            if (GetComponent<GUITexture>().HitTest(touch.position))
+            {
+                ++touchCount;
+                GetComponent<GUITexture>().texture = FireTexture;
+                // One message per touch that hits, each frame. FindWithTag returns null unless an
+                // active object is tagged "Player".
+                GameObject.FindWithTag("Player").SendMessageUpwards("Checker");
+            }
+            else
+                GetComponent<GUITexture>().texture = FireNot;
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+using System;
+
+[RequireComponent(typeof(GUITexture))]
+[ExecuteInEditMode]
+[Serializable]
+// ReSharper disable once CheckNamespace
+public class WBonnieshoot : MonoBehaviour
+{
+
+    int touchCount = 0;
+    public Texture2D FireTexture;
+    public Texture2D FireNot;
+
+    public float posx;
+    public float posy;
+    public float wid;
+    public float heig;
+
+    public virtual void Update()
+    {
+        // wid 8 on a 1920-wide screen gives 240. Rect is a struct, hence each write-back.
+        float height = Screen.width / wid;
+        Rect pixelInset = GetComponent<GUITexture>().pixelInset;
+        float num1 = height;
+        pixelInset.width = num1;
+        Rect local1 = pixelInset;
+        GetComponent<GUITexture>().pixelInset = local1;
+
+        float num2 = Screen.height / heig;
+        Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+        float num3 = num2;
+        pixelInset2.height = num3;
+        Rect local2 = pixelInset2;
+        GetComponent<GUITexture>().pixelInset = local2;
+
+
+        // Screen.width / 2 is int division: 1921 gives 960, then posx 4 gives x 240.
+        float num4 = Screen.width / 2 / posx;
+        Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+        float num5 = num4;
+        pixelInset3.x = num5;
+        Rect local3 = pixelInset3;
+        GetComponent<GUITexture>().pixelInset = local3;
+
+        float num6 = Screen.height / 2 / posy;
+        Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
+        float num7 = num6;
+        pixelInset4.y = num7;
+        Rect local4 = pixelInset4;
+        GetComponent<GUITexture>().pixelInset = local4;
+
+        // Every touch resets the texture, so the last touch wins. With none, the texture is kept.
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            Touch touch = Input.GetTouch(i);
+            if (GetComponent<GUITexture>().HitTest(touch.position))
+            {
+                ++touchCount;
+                GetComponent<GUITexture>().texture = FireTexture;
+                // One call per touch on the button per frame. Needs an active object tagged
+                // "WBonnie".
+                GameObject.FindWithTag("WBonnie").SendMessageUpwards("Checker");
+            }
+            else
+                GetComponent<GUITexture>().texture = FireNot;
+        }
+    }
+}

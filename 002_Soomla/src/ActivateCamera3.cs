@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ActivateCamera3 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		gameObject.GetComponent<Camera> ().enabled = true;
+		gameObject.GetComponent<AudioListener> ().enabled = true;
+	}
+}

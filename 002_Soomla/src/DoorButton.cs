@@ -1,0 +1,113 @@
+using UnityEngine;
+
+/// <summary>
+/// LastIndex is per button: 0 means open, 1 closed. The static flags are shared by all buttons.
+/// </summary>
+public class DoorButton : MonoBehaviour {
+	
+	public GameObject linkedoor;
+	
+	public static bool LdoorisUp=true;
+	public static bool RdoorisUp=true;
+	public static bool LdoorisDown;
+	public static bool RdoorisDown;
+	int LastIndex = 0;
+
+
+	public void Activate() {
+
+		// An Untagged door drives the R flags. PS, Door1 and Door2 doors all drive the L flags.
+		if (linkedoor.tag == "Untagged" && !linkedoor.GetComponent<Animation>().isPlaying) {
+
+			if (LastIndex == 0) {
+
+				linkedoor.GetComponent<Animation>().Play("DoorClose");
+				RdoorisDown = true;
+				RdoorisUp = false;
+				LastIndex = 1;
+
+			}
+
+			else {
+
+				linkedoor.GetComponent<Animation>().Play("DoorOpen");
+				RdoorisDown = false;
+				RdoorisUp = true;
+				LastIndex = 0;
+				
+			}
+		}
+
+		if (linkedoor.tag == "PS" && !linkedoor.GetComponent<Animation>().isPlaying) {
+
+			if (LastIndex == 0) {
+
+				linkedoor.GetComponent<Animation>().Play("DoorClosee");
+				LdoorisDown = true;
+				LdoorisUp = false;
+				LastIndex = 1;
+				
+			} else {
+
+				linkedoor.GetComponent<Animation>().Play("DoorOpenn");
+				LdoorisDown = false;
+				LdoorisUp = true;
+				LastIndex = 0;
+
+			}
+		}
+
+		if (linkedoor.tag == "Door1" && !linkedoor.GetComponent<Animation>().isPlaying) {
+			
+			if (LastIndex == 0) {
+				
+				linkedoor.GetComponent<Animation>().Play("DoorCloseeeee");
+				LdoorisDown = true;
+				LdoorisUp = false;
+				LastIndex = 1;
+				
+			} else {
+				
+				linkedoor.GetComponent<Animation>().Play("DoorOpennnnn");
+				LdoorisDown = false;
+				LdoorisUp = true;
+				LastIndex = 0;
+				
+			}
+		}
+
+		if (linkedoor.tag == "Door2" && !linkedoor.GetComponent<Animation>().isPlaying) {
+			
+			if (LastIndex == 0) {
+				
+				linkedoor.GetComponent<Animation>().Play("DoorCloseeee");
+				LdoorisDown = true;
+				LdoorisUp = false;
+				LastIndex = 1;
+				
+			} else {
+				
+				linkedoor.GetComponent<Animation>().Play("DoorOpennnn");
+				LdoorisDown = false;
+				LdoorisUp = true;
+				LastIndex = 0;
+				
+			}
+		}
+	}
+
+	/// <summary>
+	/// Drain is per frame, so it scales with frame rate: 0.01 at 60 fps is about 0.6 per second.
+	/// </summary>
+	void Update() {
+
+		if (LastIndex == 1) {
+			GetComponent<Renderer>().material.color = Color.red;
+			Power.power -=0.01f;
+		}
+
+		if (LastIndex == 0) {
+			GetComponent<Renderer>().material.color = Color.green;
+		}
+	}
+}

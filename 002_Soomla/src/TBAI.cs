@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TBAI : MonoBehaviour {
+public GameObject tb;
+
+        public void TurnOnBonnieAI()
+    {
+    // Calls the Turnon method on the target object and its components by name.
+    tb.SendMessage("Turnon");
+    
+    }
+}

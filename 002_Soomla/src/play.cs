@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class play : Photon.MonoBehaviour {
+
+	public AudioClip clip;
+
+	/// <summary>
+	/// The RPC targets all clients, including this one, so the clip plays everywhere when this
+	/// object starts.
+	/// </summary>
+	void Start () {
+		photonView.RPC ("PlaySound", PhotonTargets.All);
+		
+	}
+	
+	
+	/// <summary>
+	/// PUN can only invoke this by name because of the RPC attribute. It needs an AudioSource on
+	/// this object.
+	/// </summary>
+	[RPC]
+	void PlaySound()
+	{
+		GetComponent<AudioSource>().PlayOneShot(clip);
+	}
+}
