@@ -312,7 +312,7 @@ void SpawnMyPlayer() {
         Playershoot.SetActive(true);
         // Only this client's copy gets its camera and controls enabled; copies on other clients
         // leave them off.
-        g.GetComponentInChildren<ActivateCamera>().enabled = true;
+        g.GetComponentInChildren<ActivateCamera2>().enabled = true;
         g.GetComponent<playerint>().enabled = true;
         g.transform.FindChild("Activate").gameObject.SetActive(true);
         g.transform.FindChild("WeaponCamera").gameObject.SetActive(true);
