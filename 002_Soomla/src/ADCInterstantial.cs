@@ -3,6 +3,7 @@ using UnityEngine;
 public class ADCInterstantial : MonoBehaviour
 {
     public GameObject Audio;
+    void Awake() { Initialize(); }
     public void Initialize()
     {
         // Set the callback before Configure so a finished video always restores the sound.
