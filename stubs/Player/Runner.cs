@@ -248,12 +248,13 @@ namespace Player
             if (type == typeof(Quaternion)) return Quaternion.Euler(n[0], n[1], n[2]);
             if (type == typeof(Color)) return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
             if (type == typeof(Rect)) return new Rect(n[0], n[1], n[2], n[3]);
+            if (type == typeof(Particle)) return new Particle { position = new Vector3(n[0], n[1], n[2]), energy = n[3] };
             throw new ArgumentException("can't set a " + type.Name + " from " + s);
         }
         static string[] SplitList(string s, Type e)
         {
             // Vectors in an array are separated by ';', everything else by ','.
-            return e == typeof(Vector3) || e == typeof(Vector2) || e == typeof(Color) || e == typeof(Rect) ? s.Split(';') : s.Split(',');
+            return e == typeof(Vector3) || e == typeof(Vector2) || e == typeof(Color) || e == typeof(Rect) || e == typeof(Particle) ? s.Split(';') : s.Split(',');
         }
 
         void Show(string name)

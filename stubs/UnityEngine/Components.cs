@@ -63,7 +63,7 @@ namespace UnityEngine
         public bool Play() { return Play(clip ? clip.name : "default"); }
         public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
         public bool Play(PlayMode mode) { return Play(); }
-        public bool Play(string animation, PlayMode mode) { playing = animation; playingSince = Time.time; Engine.Log("Animation " + animation + " on " + name); return true; }
+        public bool Play(string animation, PlayMode mode) { if (playing == animation && isPlaying) return true; playing = animation; playingSince = Time.time; Engine.Log("Animation " + animation + " on " + name); return true; }
         public void CrossFade(string animation) { CrossFade(animation, 0.3f); }
         public void CrossFade(string animation, float fadeLength) { CrossFade(animation, fadeLength, PlayMode.StopSameLayer); }
         public void CrossFade(string animation, float fadeLength, PlayMode mode) { if (playing == animation && isPlaying) return; playing = animation; playingSince = Time.time; Engine.Log("CrossFade " + animation + " on " + name); }
