@@ -56,10 +56,12 @@ namespace Player
             var parts = new List<string>();
             var cur = new StringBuilder();
             bool quoted = false, any = false;
-            foreach (char ch in line)
+            for (int i = 0; i < line.Length; i++)
             {
+                char ch = line[i];
                 if (ch == '"') { quoted = !quoted; any = true; continue; }
-                if (!quoted && ch == '#' ) break;
+                // `#` starts a comment, except in `#N` (the N-th control of click, type and slider)
+                if (!quoted && ch == '#' && (any || i + 1 == line.Length || !char.IsDigit(line[i + 1]))) break;
                 if (!quoted && char.IsWhiteSpace(ch)) { if (any) parts.Add(cur.ToString()); cur.Clear(); any = false; continue; }
                 cur.Append(ch); any = true;
             }
