@@ -25,8 +25,9 @@ public class Joystick : MonoBehaviour
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
+            if (touch.fingerId == finger && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)) { finger = -1; continue; }
             if (finger == -1 && touch.phase == TouchPhase.Began && pad.HitTest(touch.position)) finger = touch.fingerId;
-            if (touch.fingerId != finger || touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) continue;
+            if (touch.fingerId != finger) continue;
             Rect r = pad.GetScreenRect();
             position = new Vector2(Mathf.Clamp((touch.position.x - r.center.x) / (r.width / 2f), -1f, 1f),
                 Mathf.Clamp((touch.position.y - r.center.y) / (r.height / 2f), -1f, 1f));
