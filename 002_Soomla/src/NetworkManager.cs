@@ -219,7 +219,7 @@ void OnGUI()
 			
 			{
 				
-				PhotonNetwork.LeaveRoom();
+				Leave();
 				
 			}
 
@@ -375,7 +375,7 @@ void SpawnMyPlayer() {
 	    standbyCamera.SetActive (false);
 		Chicashoot.SetActive (true);
 		g.GetComponent<chicaint>().enabled = true;
-        g.transform.FindChild("MainCamera").SendMessageUpwards("OnChica");
+        g.transform.FindChild("MainCamera").SendMessageUpwards("OnWChica");
         g.transform.FindChild("WeaponCamera").gameObject.SetActive(true);
 		}
 		
@@ -398,7 +398,7 @@ void SpawnMyPlayer() {
 		Foxyshoot.SetActive (true);
 		g.GetComponent<foxyint>().enabled = true;
         // This prefab's camera child is named "Main Camera" with a space, unlike the others.
-        g.transform.FindChild("Main Camera").SendMessageUpwards("OnFox");
+        g.transform.FindChild("Main Camera").SendMessageUpwards("EnableFoxyControlDirect");
         g.transform.FindChild("WeaponCamera").gameObject.SetActive(true);
     }
 	
@@ -429,10 +429,10 @@ void SpawnMyPlayer() {
 
 
 	/// <summary>
-	/// Each character this client sees as taken gets a buffered "Left" RPC, then the multiplayer
-	/// scene reloads.
+	/// Each character this client sees as taken gets a buffered "Left" RPC while still in the room,
+	/// then the room is left; OnLeftRoom reloads the multiplayer scene.
 	/// </summary>
-	public void OnLeftRoom()
+	void Leave()
 	{
 		if (thereisaP == true)
 		{
@@ -462,6 +462,11 @@ void SpawnMyPlayer() {
 		{
 			GetComponent<PhotonView>().RPC("GFLeft", PhotonTargets.AllBuffered);
 		}
+		PhotonNetwork.LeaveRoom();
+	}
+	
+	public void OnLeftRoom()
+	{
 		Application.LoadLevel("multiplayer");
 	}
 	
