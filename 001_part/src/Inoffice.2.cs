@@ -52,11 +52,11 @@ public class Inoffice : MonoBehaviour
 			GameObject.Find( "chicalight" ).GetComponent<Light>().enabled = true;
 			GameObject.Find( "bunnylight" ).GetComponent<Light>().enabled = true;
 			GameObject.Find( "Freddyfazbear" ).GetComponent<Renderer>().enabled = true;
-			GameObject.Find( "front_wall" ).GetComponent<Renderer>().enabled = true;
+			GameObject.Find( "front" ).GetComponent<Renderer>().enabled = true;
 			GameObject.Find( "front_001" ).GetComponent<Renderer>().enabled = true;
 			GameObject.Find( "front_002" ).GetComponent<Renderer>().enabled = true;
 			GameObject.Find( "nosefreddy" ).GetComponent<Renderer>().enabled = true;
-			GameObject.Find( "front" ).GetComponent<Collider>().enabled = true;
+			GameObject.Find( "front_wall" ).GetComponent<Collider>().enabled = true;
 			GameObject.Find( "front_001" ).GetComponent<Collider>().enabled = true;
 			GameObject.Find( "officefloor" ).GetComponent<Collider>().enabled = true;
 			GameObject.Find( "top1" ).GetComponent<Collider>().enabled = true;

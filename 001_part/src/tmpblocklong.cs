@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 [System.Serializable]
 public class tmpblocklong : MonoBehaviour
@@ -8,11 +9,11 @@ public class tmpblocklong : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroys the whole GameObject holding this script.
+	/// Destroys the whole GameObject holding this script 50 seconds after it starts.
 	/// </summary>
-	public virtual  void Main()
+	public virtual  IEnumerator Main()
 	{
-		new WaitForSeconds(( float )50);
+		yield return new WaitForSeconds(( float )50);
 		Destroy(gameObject);
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 [System.Serializable]
 public class triggerlaugh : MonoBehaviour
@@ -9,19 +10,19 @@ public class triggerlaugh : MonoBehaviour
 	{
 	}
 
-	public virtual  void OnTriggerEnter()
+	public virtual  IEnumerator OnTriggerEnter()
 	{
 		if ( gameObject.tag == "Player" )
 		{
-			new WaitForSeconds(( float )2);
+			yield return new WaitForSeconds(( float )2);
 		}
 		// Needs an AudioSource on this object.
 		GetComponent<AudioSource>().PlayOneShot(laugh);
 	}
 
-	public virtual  void OnTriggerExit()
+	public virtual  IEnumerator OnTriggerExit()
 	{
-		new WaitForSeconds(( float )3);
+		yield return new WaitForSeconds(( float )3);
 		// Destroy(this) removes only this component, so later entries play nothing.
 		Destroy(this);
 	}

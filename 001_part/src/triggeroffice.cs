@@ -29,8 +29,6 @@ public class triggeroffice : MonoBehaviour
 
             GameObject.Find("front_002").GetComponent<Renderer>().enabled = false;
             GameObject.Find("officefloor").GetComponent<Renderer>().enabled = false;
-            // redtv is hidden here but not shown again on exit, so it stays hidden after the first
-            // visit.
             GameObject.Find("redtv").GetComponent<Renderer>().enabled = false;
             GameObject.Find("nosefreddy").GetComponent<Renderer>().enabled = false;
             
@@ -85,6 +83,7 @@ public class triggeroffice : MonoBehaviour
             GameObject.Find("front_001").GetComponent<Renderer>().enabled = true;
             GameObject.Find("front_002").GetComponent<Renderer>().enabled = true;
             GameObject.Find("officefloor").GetComponent<Renderer>().enabled = true;
+            GameObject.Find("redtv").GetComponent<Renderer>().enabled = true;
             GameObject.Find("nosefreddy").GetComponent<Renderer>().enabled = true;
             
             GameObject.Find("front").GetComponent<Collider>().enabled = true;

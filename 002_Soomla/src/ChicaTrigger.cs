@@ -6,26 +6,26 @@ public class ChicaTrigger : MonoBehaviour {
 	public static bool used;
 	public GameObject chica;
 
-	void OnTriggerEnter(Collider chic) {
+	IEnumerator OnTriggerEnter(Collider chic) {
 
 		if (chic.tag == "Chica") {
 			used = true;
 			chica.SetActive (false);
-			StartCoroutine (Wait (15));
-			// Chica shows again only if InRoomTrigger.inRoom is set here. Otherwise she stays
-			// inactive.
+			yield return StartCoroutine (Wait (15));
+			// Chica shows again only if InRoomTrigger.inRoom is set after 15, 25 or 35 s. Otherwise
+			// she stays inactive.
 			if (InRoomTrigger.inRoom) {
 				chica.SetActive (true);
 			} else {
-					StartCoroutine (Wait (10));
+					yield return StartCoroutine (Wait (10));
 					if (InRoomTrigger.inRoom) {
 						chica.SetActive (true);
 					} else {
-						StartCoroutine (Wait (10));
+						yield return StartCoroutine (Wait (10));
 						if (InRoomTrigger.inRoom) {
 							chica.SetActive (true);
 						} else {
-							return;
+							yield break;
 						}
 					}
 				}

@@ -5,8 +5,8 @@ public GameObject tb;
 
         public void TurnOnBonnieAI()
     {
-    // Calls the Turnon method on the target object and its components by name.
-    tb.SendMessage("Turnon");
+    // Calls the TurnOn method on the target object and its components by name.
+    tb.SendMessage("TurnOn");
     
     }
 }
