@@ -155,6 +155,10 @@ namespace Player
                     Loaded();
                     Engine.Send(Obj(a[1]), "OnCollisionEnter", new Collision(Obj(a[2]).GetComponent<Collider>()), true);
                     break;
+                case "hit":
+                    Loaded();
+                    Engine.Send(Obj(a[1]), "OnControllerColliderHit", new ControllerColliderHit(Obj(a[1]).GetComponent<CharacterController>(), Obj(a[2]).GetComponent<Collider>()), true);
+                    break;
                 case "show": Show(Arg(1)); break;
                 case "gui":
                     for (int i = 0; i < GUI.LastFrame.Count; i++) Engine.Log("#" + (i + 1) + " " + GUI.LastFrame[i]);

@@ -140,6 +140,7 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
         public Vector3 point, normal, moveDirection;
         public float moveLength;
+        public ControllerColliderHit(CharacterController controller, Collider other) { this.controller = controller; collider = other; point = other ? other.transform.position : Vector3.zero; }
     }
 
     public struct LayerMask
