@@ -81,7 +81,7 @@ namespace UnityEngine
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed = 1f;
         public bool applyRootMotion;
-        public void SetBool(string name, bool value) { parameters[name] = value; Engine.Log("Animator " + this.name + " " + name + " = " + value); }
+        public void SetBool(string name, bool value) { if (GetBool(name) != value || !parameters.ContainsKey(name)) Engine.Log("Animator " + this.name + " " + name + " = " + value); parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetTrigger(string name) { parameters[name] = true; Engine.Log("Animator " + this.name + " trigger " + name); }
