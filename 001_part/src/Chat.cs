@@ -118,13 +118,13 @@ public class Chat : MonoBehaviour
 
 	public virtual void OnConnectedToServer ()
 	{
-		GetComponent<NetworkView>().RPC ("TellJoin", RPCMode.AllBuffered);
+		GetComponent<NetworkView>().RPC ("TellJoin", RPCMode.AllBuffered, playerName);
 	}
 	
 	[RPC]
-	public virtual void TellJoin ()
+	public virtual void TellJoin (string pName)
 	{
-		communication = ((((playerName + " Joined.") + "\n") + "\n") + communication) as string;
+		communication = ((((pName + " Joined.") + "\n") + "\n") + communication) as string;
 	}
 	
 	[RPC]

@@ -78,7 +78,7 @@ public class Masterserverlist : MonoBehaviour
     string startserv = "Create";
     string entername = "Enter your name";
     string plname = "Player name";
-    string welcome = "Welcome";
+    string welcome = "Welcome ";
     string connec = "Connect";
 
     //custom maps function
@@ -173,9 +173,11 @@ public class Masterserverlist : MonoBehaviour
                     curmap = map1;
                     curMap = map1Tex;
                 }
-                // This button's result is discarded, so clicking the second map thumbnail never
-                // changes curmap.
-                GUI.Button(new Rect((Screen.width / 270), Screen.height / 2.5f, (Screen.width / 2) - 0, (Screen.height / 2) - 141.76f), map2Tex,none);
+                if (GUI.Button(new Rect((Screen.width / 270), Screen.height / 2.5f, (Screen.width / 2) - 0, (Screen.height / 2) - 141.76f), map2Tex,none))
+                {
+                    curmap = map2;
+                    curMap = map2Tex;
+                }
             }
             GUILayout.EndArea();
 

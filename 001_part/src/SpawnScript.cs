@@ -60,6 +60,12 @@ public class SpawnScript : MonoBehaviour
 		playerInstantiated = true;
 	}
 	
+	// Respawn asks for this once the dead player is gone, so the Spawn button shows again.
+	[RPC]
+	public virtual void  respawnplease (){
+		playerInstantiated = false;
+	}
+	
 	public virtual void  OnPlayerDisconnected ( NetworkPlayer player  ){
 		Debug.Log("Clean up after player " + player);
 		// Drops the departed player's buffered RPCs so later joiners don't replay them.

@@ -121,6 +121,9 @@ namespace Player
                     break;
                 }
                 case "prefab": Engine.MakePrefab(Obj(a[1])); break;
+                case "remote":
+                    foreach (Component c in Obj(a[1]).GetComponentsInChildren<Component>(true)) c.GetType().GetMethod("SetRemote")?.Invoke(c, null);
+                    break;
                 case "level": recording = new List<string>(); recordingName = a[1]; break;
                 case "frames": Frames(int.Parse(a[1], Inv)); break;
                 case "seconds": Frames((int)Math.Round(float.Parse(a[1], Inv) / Engine.Step)); break;
@@ -143,6 +146,14 @@ namespace Player
                     Loaded();
                     if (a.Count > 3) Obj(a[1]).SendMessage(a[2], Value(a[3])); else Obj(a[1]).SendMessage(a[2]);
                     break;
+                case "rpc":
+                {
+                    // An RPC another peer sends to the object's NetworkView; player:N is that NetworkPlayer.
+                    Loaded();
+                    NetworkView view = Obj(a[1]).GetComponent<NetworkView>() ?? throw new ArgumentException(a[1] + " has no NetworkView");
+                    view.RPC(a[2], RPCMode.All, a.Skip(3).Select(s => s.StartsWith("player:") ? new NetworkPlayer(int.Parse(s.Substring(7), Inv)) : Value(s)).ToArray());
+                    break;
+                }
                 case "trigger":
                 {
                     Loaded();
@@ -234,6 +245,7 @@ namespace Player
                 Type make = type == typeof(Texture) || type == typeof(Object) ? typeof(Texture2D) : type;
                 var asset = (Object)Activator.CreateInstance(make);
                 asset.name = name;
+                if (asset is GUISkin skin) skin.customStyles = new[] { new GUIStyle { name = name } };
                 return asset;
             }
             if (type == typeof(string)) return s;

@@ -155,7 +155,7 @@ namespace UnityEngine
                     object[] call = args;
                     ParameterInfo[] ps = m.GetParameters();
                     if (ps.Length == args.Length + 1) call = args.Concat(new object[] { new NetworkMessageInfo { sender = player, networkView = view as NetworkView } }).ToArray();
-                    try { m.Invoke(c, call); } catch (TargetInvocationException ex) { Engine.LogException(ex.InnerException); }
+                    try { if (m.Invoke(c, call) is System.Collections.IEnumerator e) Engine.Start((MonoBehaviour)c, e, name); } catch (TargetInvocationException ex) { Engine.LogException(ex.InnerException); }
                     any = true;
                     break;
                 }
