@@ -30,6 +30,7 @@ namespace UnityEngine
     {
         public static float volume = 1f;
         public static bool pause;
+        static AudioListener() { Engine.OnReset += () => { volume = 1f; pause = false; }; }
     }
 
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }

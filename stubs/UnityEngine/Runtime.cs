@@ -90,6 +90,7 @@ namespace UnityEngine
     {
         public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
         static int level = 3;
+        static QualitySettings() { Engine.OnReset += () => level = 3; }
         public static int GetQualityLevel() { return level; }
         public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; Engine.Log("QualitySettings " + names[index]); }
