@@ -115,7 +115,8 @@ frames 3
             const string box = "object Box\nadd Box SimpleChat\nset Box SimpleChat.printGUIStyle asset:log\nframes 1\n";
             Play.Run(box + "type hi\nframes 1\nkey Return\nframes 1\nkey Return\nframes 1");
             Assert.Equal(new[] { "", "hi" }, GUI.LastFrame.Where(c => c.kind == "Label").Select(c => c.text));
-            Play.Run(box + string.Concat(Enumerable.Range(1, 51).Select(i => "send Box print l" + i + "\n")) + "frames 1");
+            // The seeded blank line and 51 typed ones: the oldest two go.
+            Play.Run(box + string.Concat(Enumerable.Range(1, 51).Select(i => "type l" + i + "\nframes 1\nkey Return\nframes 1\n")));
             var lines = GUI.LastFrame.Where(c => c.kind == "Label").Select(c => c.text).ToList();
             Assert.Equal(50, lines.Count);
             Assert.Equal("l2", lines[0]);

@@ -142,7 +142,7 @@ public class SimpleChat : MonoBehaviour
 			// field cleared.
 			if ( stringToEdit != string.Empty )
 			{
-				log.Add(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, stringToEdit));
+				print(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, stringToEdit));
 				stringToEdit = string.Empty;
 			}
 		}
