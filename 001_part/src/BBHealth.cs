@@ -46,7 +46,7 @@ public class BBHealth : Photon.MonoBehaviour
 				GameObject.Find("Score").SendMessage("MangleScore");
 			}
 			if (shooterID == 12){
-				GameObject.Find("Score").SendMessage("WFoxyScore");
+				GameObject.Find("Score").SendMessage("WFoxScore");
 			}
 			if (shooterID == 13){
 				GameObject.Find("Score").SendMessage("MarionetteScore");
@@ -62,6 +62,12 @@ public class BBHealth : Photon.MonoBehaviour
 			}
 			BBDie ();
 		}
+	}
+	
+	[RPC]
+	void GiveBBHealth(int health)
+	{
+		bbhealth += health;
 	}
 	
 	void BBDie()

@@ -66,6 +66,12 @@ public class BonnyHealth : Photon.MonoBehaviour
 		}
 	}
 	
+	[RPC]
+	void GiveBonnieHealth(int health)
+	{
+		bonnyhealth += health;
+	}
+	
 	void bonnyDie()
 	{
 		if (photonView.isMine && gameObject.tag == ("Bonnie"))

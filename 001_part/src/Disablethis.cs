@@ -23,69 +23,6 @@ public class Disablethis : MonoBehaviour
 }
 
 [Serializable]
-public class Score : MonoBehaviour
-{
-	public Score() : base()
-	{
-	}
-
-	public virtual void FreddyScore()
-	{
-	}
-
-	public virtual void ChicaScore()
-	{
-	}
-
-	public virtual void BonnieScore()
-	{
-	}
-
-	public virtual void FoxyScore()
-	{
-	}
-
-	public virtual void PlayerScore()
-	{
-	}
-
-	/// <summary>
-	/// Waits 2 seconds, then passes FreddyDeath on to parents. SendMessageUpwards also reaches this
-	/// object, so it must be started as a coroutine to take effect.
-	/// </summary>
-	public virtual IEnumerator FreddyDeath()
-	{
-		yield return new WaitForSeconds(2);
-		SendMessageUpwards("FreddyDeath");
-		Debug.Log("Recieved point, now sending above");
-	}
-
-	public virtual void ChicaDeath()
-	{
-	}
-
-	public virtual void BonnieDeath()
-	{
-	}
-
-	public virtual void FoxyDeath()
-	{
-	}
-
-	public virtual void PlayerDeath()
-	{
-	}
-
-	public virtual void Update()
-	{
-	}
-
-	public virtual void Main()
-	{
-	}
-}
-
-[Serializable]
 public class IFDEAD : MonoBehaviour
 {
 	public IFDEAD() : base()

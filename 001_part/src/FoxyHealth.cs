@@ -64,6 +64,12 @@ public class FoxyHealth : Photon.MonoBehaviour
 		}
 	}
 	
+	[RPC]
+	void GiveFoxyHealth(int health)
+	{
+		foxhealth += health;
+	}
+	
 	void FoxDie()
 	{
 		if (photonView.isMine && gameObject.tag == ("Foxy"))

@@ -8,6 +8,7 @@ using UnityEngine;
 public class ManglePowerUp : Photon.MonoBehaviour
 {
 	public PlayerController2 playerController;
+	public MangleApply apply;
 	public int health = 100;
 	public GameObject wait;
 	public void MangleHealthup()
@@ -27,6 +28,7 @@ public class ManglePowerUp : Photon.MonoBehaviour
  	
  	public void MangleHitSpeedup()
 	{ 
+		apply.fireRate = apply.fireRate - 3;
 	}
 	
 	public void Sensitivity1()

@@ -52,6 +52,12 @@ public class MarionetteHealth : Photon.MonoBehaviour {
 		}
 	}
 	
+	[RPC]
+	public void GiveMarionetteHealth (int health) 
+	{
+		marionettehealth += health;
+	}
+	
 	public void MarionetteDie () 
 	{
 		if(photonView.isMine) 

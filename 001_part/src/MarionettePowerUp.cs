@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Power-up choices for this player; the speed, look and hit-speed changes write static values that
+/// Power-up choices for this player; the speed and look changes write static values that
 /// the whole client shares.
 /// </summary>
 [System.Serializable]
@@ -9,6 +9,7 @@ public class MarionettePowerUp : Photon.MonoBehaviour
 {
 	public PlayerController2 playerController;
 	public Marionetteshoot marionetteShoot;
+	public MarionetteApply apply;
 	public int health = 100;
 	public GameObject wait;
 	public void MarionetteHealthup()
@@ -27,8 +28,8 @@ public class MarionettePowerUp : Photon.MonoBehaviour
  	
  	public void MarionetteHitSpeedup()
 	{ 
-		// Each call subtracts another 0.15 from the shared static, with no lower bound here.
-		Marionetteshoot.marionettespeed -=0.15f;
+		// Each call subtracts another 0.15 from the attack's fireRate, with no lower bound here.
+		apply.fireRate -=0.15f;
  	}
 	
 	public void Sensitivity1()

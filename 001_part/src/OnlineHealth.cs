@@ -37,7 +37,7 @@ public class OnlineHealth : Photon.MonoBehaviour {
 			if(shooterID == 11)
 				GameObject.Find("Score").SendMessage("MangleScore");
 			if(shooterID == 12)
-				GameObject.Find("Score").SendMessage("WFoxyScore");
+				GameObject.Find("Score").SendMessage("WFoxScore");
 			if(shooterID == 13)
 				GameObject.Find("Score").SendMessage("MarionetteScore");
 			if(shooterID == 14)
@@ -48,6 +48,11 @@ public class OnlineHealth : Photon.MonoBehaviour {
 				GameObject.Find("Score").SendMessage("FreddyScore");
 			Die();
 		}
+	}
+	
+	[RPC]
+	public void GiveHealth (int health) {
+		this.health += health;
 	}
 	
 	public void Die () {

@@ -8,6 +8,7 @@ using UnityEngine;
 public class PlayerPowerUp : Photon.MonoBehaviour
 {
 	public PlayerController2 playerController;
+	public ApplyDamage apply;
 	public int health = 100;
 	public GameObject wait;
 	public void Healthup()
@@ -27,6 +28,7 @@ public class PlayerPowerUp : Photon.MonoBehaviour
  	
  	public void HitSpeedup()
 	{ 
+		apply.TurnUPFR();
  	}
 	
 	public void Sensitivity1()

@@ -10,6 +10,8 @@ public class BBPowerUp : Photon.MonoBehaviour
 {
     public PlayerController2 pc;
     
+    public BBApply apply;
+    
     public int health;
     
     public GameObject wait;
@@ -36,6 +38,7 @@ public class BBPowerUp : Photon.MonoBehaviour
 
     public virtual void BBHitSpeedup()
     {
+        apply.fireRate = apply.fireRate - 3;
     }
 
     public virtual void Sensitivity1()
@@ -82,6 +85,8 @@ public class BonniePowerUp : Photon.MonoBehaviour
 {
     public PlayerController2 pc;
     
+    public BonnieFire apply;
+    
     public int health;
     
     public GameObject wait;
@@ -105,6 +110,7 @@ public class BonniePowerUp : Photon.MonoBehaviour
 
     public virtual void BonnieHitSpeedup()
     {
+        apply.fireRate = apply.fireRate - 3;
     }
 
     public virtual void Sensitivity1()
@@ -148,6 +154,8 @@ public class ChicaPowerUp : Photon.MonoBehaviour
 {
     public PlayerController2 pc;
     
+    public ChicaApply apply;
+    
     public int health;
     
     public ChicaPowerUp() : base()
@@ -169,6 +177,7 @@ public class ChicaPowerUp : Photon.MonoBehaviour
 
     public virtual void ChicaHitSpeedup()
     {
+        apply.fireRate = apply.fireRate - 3;
     }
 
     public virtual void Sensitivity1()
@@ -205,6 +214,8 @@ public class FoxyPowerUp : Photon.MonoBehaviour
     public FoxApply apply;
     
     public int health;
+    
+    public GameObject wait;
     
     public FoxyPowerUp() : base()
     {
@@ -255,6 +266,16 @@ public class FoxyPowerUp : Photon.MonoBehaviour
     {
         pc.enabled = false;
     }
+
+    public virtual void Pauseison()
+    {
+        wait.active = true;
+    }
+
+    public virtual void Pauseisoff()
+    {
+        wait.active = false;
+    }
 }
 
 [Serializable]
@@ -265,6 +286,8 @@ public class FreddyPowerUp : Photon.MonoBehaviour
     public FreddyApply apply;
     
     public int health;
+    
+    public GameObject wait;
     
     public FreddyPowerUp() : base()
     {
@@ -312,5 +335,15 @@ public class FreddyPowerUp : Photon.MonoBehaviour
     public virtual void TurnoffPC()
     {
         pc.enabled = false;
+    }
+
+    public virtual void Pauseison()
+    {
+        wait.active = true;
+    }
+
+    public virtual void Pauseisoff()
+    {
+        wait.active = false;
     }
 }

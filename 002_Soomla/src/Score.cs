@@ -104,9 +104,9 @@ private IEnumerator TBonnieScore()
 private IEnumerator WFoxScore()
 {
 	
-	GameObject.FindWithTag("WFoxy").GetComponentInChildren<plus>().enabled = true;
+	GameObject.FindWithTag("WFox").GetComponentInChildren<plus>().enabled = true;
 	yield return new WaitForSeconds (2.0f);
-	GameObject.FindWithTag("WFoxy").GetComponentInChildren<plus>().enabled = false;
+	GameObject.FindWithTag("WFox").GetComponentInChildren<plus>().enabled = false;
 	foxyint.score = foxyint.score+5;
 }
 

@@ -123,6 +123,7 @@ public class freddyint : Photon.MonoBehaviour {
 					GetComponent<PhotonView>().RPC("NotPaused", PhotonTargets.OthersBuffered);
 
 					SendMessageUpwards("TurnonPC");
+					SendMessageUpwards("Pauseisoff");
                 }
                 else transform.FindChild("WeaponCamera").GetComponent<Camera>().enabled = false;
 

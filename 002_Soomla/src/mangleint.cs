@@ -218,11 +218,11 @@ public class mangleint : Photon.MonoBehaviour {
 					gameObject.SendMessage("Sensitivity1");
 					
 				}
-				if (hSliderValue <= 50.0f) {
+				else if (hSliderValue <= 50.0f) {
 					gameObject.SendMessage("Sensitivity3");
 					
 				}
-				if (hSliderValue <= 100.0f) {
+				else if (hSliderValue <= 100.0f) {
 					gameObject.SendMessage("Sensitivity5");
 					
 				}
