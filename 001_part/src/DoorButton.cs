@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class DoorButton : MonoBehaviour
+public partial class DoorButton : MonoBehaviour
 {
 
 public Transform door;
@@ -21,19 +21,35 @@ doorEndPositionY = transform.position.y * 4;
 
 }
 
+/// <summary>
+/// Drain is per frame, so it scales with frame rate: 0.01 at 60 fps is about 0.6 per second.
+/// </summary>
 public void Update()
 {
 
+		if (LastIndex == 1) {
+			GetComponent<Renderer>().material.color = Color.red;
+			Power.power -=0.01f;
+		}
+
+		if (LastIndex == 0) {
+			GetComponent<Renderer>().material.color = Color.green;
+		}
+
+// A button that slides no door (DoorClicker's) has only its linkedoor.
+if(door == null)
+return;
+
 if(opened == true)
 {
-// The door rises 4 units per second; the open state stops at the start height.
-float d = door.transform.position.y + Time.deltaTime * 4;
+// The door sinks 4 units per second; the open state stops at the start height.
+float d = door.transform.position.y - Time.deltaTime * 4;
 Vector3 pos = door.transform.position;
 pos.y = d;
 door.transform.position = pos;
 
 
-if(door.transform.position.y >= doorStartPositionY)
+if(door.transform.position.y <= doorStartPositionY)
 {
 
 float cont = doorStartPositionY;

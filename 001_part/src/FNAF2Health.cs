@@ -18,7 +18,6 @@ public class FNAF2Health : MonoBehaviour {
 			healthPoints = 100;
 		}
 		if (healthPoints <= 0) {
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), redWindow);
 			healthPoints = 0;
 			Die();
 		}
@@ -29,6 +28,9 @@ public class FNAF2Health : MonoBehaviour {
 		menuTime = Time.time + menuDelay;
 	}
 	public virtual void OnGUI () {
+		if (dead) {
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), redWindow);
+		}
 		GUI.skin = guiSkin;
 		GUI.Label(new Rect(Screen.width * 0.862f, Screen.height * 0, Screen.width * 0.15f, Screen.height / 8), healthPoints.ToString("F0"));
 	}

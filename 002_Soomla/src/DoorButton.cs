@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// LastIndex is per button: 0 means open, 1 closed. The static flags are shared by all buttons.
 /// </summary>
-public class DoorButton : MonoBehaviour {
+public partial class DoorButton : MonoBehaviour {
 	
 	public GameObject linkedoor;
 	
@@ -93,21 +93,6 @@ public class DoorButton : MonoBehaviour {
 				LastIndex = 0;
 				
 			}
-		}
-	}
-
-	/// <summary>
-	/// Drain is per frame, so it scales with frame rate: 0.01 at 60 fps is about 0.6 per second.
-	/// </summary>
-	void Update() {
-
-		if (LastIndex == 1) {
-			GetComponent<Renderer>().material.color = Color.red;
-			Power.power -=0.01f;
-		}
-
-		if (LastIndex == 0) {
-			GetComponent<Renderer>().material.color = Color.green;
 		}
 	}
 }

@@ -3,8 +3,7 @@ using System.Collections;
 
 public class OfflineHealth : MonoBehaviour {
 /// <summary>
-/// Static, so the value survives scene reloads; reloading level 0 after death does not refill it
-/// unless something else resets it.
+/// Static, so the value survives scene reloads; Start refills it when the level starts again.
 /// </summary>
 public static int Health = 100;
 public Texture2D redWindow;
@@ -15,6 +14,10 @@ public AudioClip pain;
 public GUISkin guiSkin;
 public GameObject WeaponAnim;
 public static bool dead;
+	void Start() {
+		Health = 100;
+		dead = false;
+	}
 	/// <summary>
 	/// Each hit costs 25, so four hits take a fresh 100 to 0 and the fifth call would go negative
 	/// before Update clamps it.
@@ -32,8 +35,8 @@ void Update() {
                 Health = 0;
             }
            
-            // The static dead flag keeps Die from running again every frame; like Health, it is
-            // not reset by the reload.
+            // The static dead flag keeps Die from running again every frame; like Health, Start
+            // resets it when the level starts again.
             if (Health <= 0 && !dead) {
                 Die ();            
             }

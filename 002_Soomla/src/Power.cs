@@ -4,7 +4,7 @@ public class Power : MonoBehaviour {
 public static float power = 100f;
 	// Use this for initialization
 	void Start () {
-	
+		power = 100f;
 	}
 	
 	// Update is called once per frame
@@ -13,7 +13,7 @@ public static float power = 100f;
 		power -= Time.deltaTime*.06f;
  
 		
-		// Power is static and not reset here, so the next scene load keeps whatever value remains.
+		// Power is static, shared with the buttons and lights that drain it; Start refills it.
 		if(power <= 0)
 		{
 		Application.LoadLevel ("blackout");
