@@ -77,20 +77,12 @@ set Player OfflineMovement.weaponPivot @Gun:Transform
         [Fact]
         public void LargerPadAxisPicksTheSpeedAndUpgradesRaiseItForEveryone()
         {
-            try
-            {
-                // (0, -0.8): backwards at backwardSpeed, raised from 5 to 6 by the BB speed upgrade.
-                Play.Run(Online + Char2("Char") + "add Char BBPowerUp\nsend Char BBSpeedup\nsend Char Sensitivity1\nframes 1\n"
-                    + Hold(100, 20, 1) + Hold(790, 100, 1));
-                Assert.Equal(-4.8f, Pos("Char").z, 1);
-                Assert.Equal(0f, Pos("Char").x, 1);
-                Assert.Equal(18f, Play.Get<Transform>("Char").eulerAngles.y, 0);
-            }
-            finally
-            {
-                PlayerController2.forwardSpeed = PlayerController2.backwardSpeed = PlayerController2.sidestepSpeed = 5;
-                PlayerController2.rotationSpeed = new Vector2(100, 75);
-            }
+            // (0, -0.8): backwards at backwardSpeed, raised from 5 to 6 by the BB speed upgrade.
+            Play.Run(Online + Char2("Char") + "add Char BBPowerUp\nsend Char BBSpeedup\nsend Char Sensitivity1\nframes 1\n"
+                + Hold(100, 20, 1) + Hold(790, 100, 1));
+            Assert.Equal(-4.8f, Pos("Char").z, 1);
+            Assert.Equal(0f, Pos("Char").x, 1);
+            Assert.Equal(18f, Play.Get<Transform>("Char").eulerAngles.y, 0);
         }
 
         [Fact]
@@ -123,7 +115,6 @@ set Player OfflineMovement.weaponPivot @Gun:Transform
         [Fact]
         public void OfflineCharacterMovesTurnsAndJumpsOnce()
         {
-            PlayerJump.jumped = false;
             var p = Play.Start(Offline + LookPad + "frames 1\n" + Hold(100, 190, 1) + Hold(790, 100, 2));
             Assert.Equal(3.6f, Pos("Player").z, 1);
             Assert.Equal(90f, Play.Get<Transform>("Player").eulerAngles.y, 0);
@@ -138,7 +129,6 @@ set Player OfflineMovement.weaponPivot @Gun:Transform
         [Fact]
         public void JumpFlagClearsHalfASecondAfterTheButtonTouchOnly()
         {
-            PlayerJump.jumped = false;
             var p = Play.Start(Offline + LookPad + "frames 1\n" + Hold(100, 100, 0.1f));
             Assert.False(PlayerJump.jumped);
             Assert.Equal("off", Play.Get<GUITexture>("JumpButton").texture.name);
@@ -152,7 +142,6 @@ set Player OfflineMovement.weaponPivot @Gun:Transform
         [Fact]
         public void InTheAirNoSecondJumpAndAQuarterOfTheSteering()
         {
-            PlayerJump.jumped = false;
             var p = Play.Start(Offline + LookPad + "frames 1\n" + Jump + "frames 20\n" + Jump + "touch 100 190 began");
             float peak = MaxY(p, "Player", 60);
             // 20 up against 9.81 peaks at 10.19^2 / 19.62 = 5.3; forward at 4 x 0.9 x 0.25 in the air.

@@ -50,15 +50,12 @@ set GF HandleCenter.GFplay @GFplay
         {
             Play.Run("pref SaveBalance 80\n" + Unlocks + "frames 1");
             Assert.True(!Active("Blocker") && Active("Button"));
-            try
-            {
-                ADManager.credits = 90;
-                var p = Play.Start(Unlocks + "send Lock Save\nframes 1");
-                ADManager.credits = 5;
-                p.Run("send Lock Save\nframes 1");
-                Assert.Equal(90, PlayerPrefs.GetInt("SaveBalance", -1));
-            }
-            finally { ADManager.credits = 0; }
+            var p = Play.Start(Unlocks);
+            ADManager.credits = 90;
+            p.Run("send Lock Save\nframes 1");
+            ADManager.credits = 5;
+            p.Run("send Lock Save\nframes 1");
+            Assert.Equal(90, PlayerPrefs.GetInt("SaveBalance", -1));
         }
 
         [Fact]
