@@ -9,24 +9,19 @@ namespace UnityEngine
     public class Texture : Object
     {
         public int width = 64, height = 64;
-        public FilterMode filterMode;
         public TextureWrapMode wrapMode;
     }
-    public enum FilterMode { Point, Bilinear, Trilinear }
     public enum TextureWrapMode { Repeat, Clamp }
     public class Texture2D : Texture
     {
         public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4) { name = "white" }; } }
-        public void SetPixel(int x, int y, Color color) { }
         public void Apply() { }
     }
     public class Font : Object { }
     public class Material : Object
     {
         public Color color = Color.white;
-        public Texture mainTexture;
     }
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -43,8 +38,7 @@ namespace UnityEngine
         public FontStyle fontStyle;
         public Font font;
         public TextAnchor alignment;
-        public bool wordWrap, richText, stretchWidth, stretchHeight;
-        public float fixedWidth, fixedHeight;
+        public bool wordWrap;
         public RectOffset padding = new RectOffset(), margin = new RectOffset(), border = new RectOffset();
         public GUIStyle() { }
         public GUIStyle(GUIStyle other) { if (other != null) { name = other.name; normal = other.normal; fontSize = other.fontSize; fontStyle = other.fontStyle; font = other.font; alignment = other.alignment; wordWrap = other.wordWrap; } }
@@ -55,11 +49,9 @@ namespace UnityEngine
     public class GUISkin : Object
     {
         public Font font;
-        public GUIStyle box = "box", button = "button", label = "label", textField = "textfield", textArea = "textarea",
-            toggle = "toggle", window = "window", horizontalSlider = "horizontalslider", horizontalSliderThumb = "horizontalsliderthumb",
-            verticalScrollbar = "verticalscrollbar", horizontalScrollbar = "horizontalscrollbar", scrollView = "scrollview";
+        public GUIStyle box = "box", button = "button", label = "label",
+            toggle = "toggle", window = "window";
         public GUIStyle[] customStyles = new GUIStyle[0];
-        public GUIStyle GetStyle(string styleName) { return customStyles.FirstOrDefault(s => s.name == styleName) ?? new GUIStyle { name = styleName }; }
     }
     public class GUIContent
     {
@@ -101,7 +93,7 @@ namespace UnityEngine
         static Dictionary<int, string> typed = new Dictionary<int, string>(), pendingTyped = new Dictionary<int, string>();
         static Dictionary<int, float> slid = new Dictionary<int, float>(), pendingSlid = new Dictionary<int, float>();
         static int fieldIndex, sliderIndex;
-        static string nextName, focused;
+        static string nextName;
 
         public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
         public static int depth;
@@ -211,22 +203,15 @@ namespace UnityEngine
         }
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return Slider(position, value, leftValue, rightValue, null); }
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb) { return Slider(position, value, leftValue, rightValue, slider); }
-        public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) { return Slider(position, value, topValue, bottomValue, null); }
 
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) { Record("Window", clientRect, text, null, null); func(id); return clientRect; }
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) { Record("Window", clientRect, text, null, style); func(id); return clientRect; }
         public static Rect Window(int id, Rect clientRect, WindowFunction func, GUIContent content) { Record("Window", clientRect, content.text, content.image, null); func(id); return clientRect; }
-        public static void DragWindow() { }
-        public static void DragWindow(Rect position) { }
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) { Record("ScrollView", position, null, null, null); return scrollPosition; }
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical) { return BeginScrollView(position, scrollPosition, viewRect); }
         public static void EndScrollView() { }
-        public static void BeginGroup(Rect position) { }
-        public static void BeginGroup(Rect position, string text) { }
-        public static void EndGroup() { }
         public static void SetNextControlName(string name) { nextName = name; }
-        public static void FocusControl(string name) { focused = name; }
-        public static string GetNameOfFocusedControl() { return focused ?? ""; }
+        public static void FocusControl(string name) { }
     }
 
     public static class GUILayout
@@ -303,8 +288,6 @@ namespace UnityEngine
         public Font font;
         public int fontSize;
         public FontStyle fontStyle;
-        public Vector2 pixelOffset;
-        public TextAnchor anchor;
         public TextAlignment alignment;
     }
     public enum TextAlignment { Left, Center, Right }

@@ -13,14 +13,12 @@ namespace UnityEngine
     public enum RPCMode { Server = 0, Others = 1, OthersBuffered = 5, All = 2, AllBuffered = 6 }
     public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
     public enum NetworkConnectionError { NoError = 0, ConnectionFailed = 15, AlreadyConnectedToServer = 16 }
-    public enum NetworkStateSynchronization { Off, ReliableDeltaCompressed, Unreliable }
     public enum MasterServerEvent { RegistrationFailedGameName, RegistrationFailedGameType, RegistrationFailedNoServer, RegistrationSucceeded, HostListReceived }
 
     public struct NetworkPlayer
     {
         internal int index;
         public NetworkPlayer(int index) { this.index = index; }
-        public string ipAddress { get { return "127.0.0.1"; } }
         public int port { get { return 25000; } }
         public static bool operator ==(NetworkPlayer a, NetworkPlayer b) { return a.index == b.index; }
         public static bool operator !=(NetworkPlayer a, NetworkPlayer b) { return a.index != b.index; }
@@ -33,12 +31,10 @@ namespace UnityEngine
         internal int id;
         public bool isMine { get; internal set; }
         public NetworkPlayer owner { get { return Network.player; } }
-        public static NetworkViewID unassigned { get { return new NetworkViewID(); } }
         public override string ToString() { return "AllocatedID: " + id; }
     }
     public struct NetworkMessageInfo
     {
-        public double timestamp { get; internal set; }
         public NetworkPlayer sender { get; internal set; }
         public NetworkView networkView { get; internal set; }
     }
@@ -46,7 +42,7 @@ namespace UnityEngine
     public class HostData
     {
         public bool useNat;
-        public string gameType, gameName, comment, guid = "", passwordProtected = "";
+        public string gameType, gameName, comment;
         public int connectedPlayers, playerLimit, port;
         public string[] ip = { "127.0.0.1" };
     }
@@ -55,8 +51,6 @@ namespace UnityEngine
     {
         static int nextId = 1;
         internal NetworkViewID id = new NetworkViewID { id = nextId++, isMine = true };
-        public Component observed;
-        public NetworkStateSynchronization stateSynchronization = NetworkStateSynchronization.ReliableDeltaCompressed;
         public int group;
         public bool isMine { get { return id.isMine; } }
         public NetworkViewID viewID { get { return id; } set { id = value; } }
@@ -85,7 +79,6 @@ namespace UnityEngine
         internal static List<HostData> registered = new List<HostData>();
         internal static string requested;
         public static bool isMessageQueueRunning = true;
-        public static float sendRate = 15f;
         public static int maxConnections;
         public static NetworkPeerType peerType { get { return peer; } }
         public static bool isServer { get { return peer == NetworkPeerType.Server; } }
@@ -125,14 +118,12 @@ namespace UnityEngine
         }
         public static void SetLevelPrefix(int prefix) { levelPrefix = prefix; }
         public static void SetSendingEnabled(int group, bool enabled) { }
-        public static void SetReceivingEnabled(NetworkPlayer player, int group, bool enabled) { }
         public static void RemoveRPCs(NetworkPlayer player) { }
         public static void RemoveRPCs(NetworkViewID viewID) { }
         public static void RemoveRPCsInGroup(int group) { }
         public static void DestroyPlayerObjects(NetworkPlayer player) { }
         public static void Destroy(GameObject go) { Object.Destroy(go); }
         public static void Destroy(NetworkViewID viewID) { }
-        public static NetworkViewID AllocateViewID() { return new NetworkView().viewID; }
         public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
         {
             Engine.Log("Network.Instantiate " + prefab.name);
@@ -175,7 +166,6 @@ namespace UnityEngine
 
     public static class MasterServer
     {
-        public static string ipAddress = "127.0.0.1";
         public static int port = 23466;
         public static void RegisterHost(string gameTypeName, string gameName) { RegisterHost(gameTypeName, gameName, ""); }
         public static void RegisterHost(string gameTypeName, string gameName, string comment)
@@ -188,6 +178,5 @@ namespace UnityEngine
         public static void UnregisterHost() { Network.registered.Clear(); }
         public static void RequestHostList(string gameTypeName) { Network.requested = gameTypeName; }
         public static HostData[] PollHostList() { return Network.registered.Where(h => h.gameType == Network.requested).ToArray(); }
-        public static void ClearHostList() { Network.requested = null; }
     }
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
         internal bool destroyed;
         string objName = "";
         public virtual string name { get { return objName; } set { objName = value; } }
-        public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
@@ -41,7 +39,6 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             Engine.ScheduleDestroy(obj, Time.time + t);
         }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -68,7 +65,6 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
     }
 
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
     public sealed class GameObject : Object
@@ -102,7 +98,6 @@ namespace UnityEngine
             get { return !destroyed && activeFlag && (tf.parent == null || tf.parent.gameObject.activeInHierarchy); }
         }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-        public bool isStatic { get; set; }
         public void SetActive(bool value)
         {
             if (activeFlag == value) return;
@@ -314,7 +309,6 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return enabledFlag && go != null && go.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -322,7 +316,6 @@ namespace UnityEngine
         internal bool awoken, started;
         internal List<Coroutine> routines = new List<Coroutine>();
         internal List<Engine.InvokeTimer> invokes = new List<Engine.InvokeTimer>();
-        public bool useGUILayout = true;
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -336,17 +329,9 @@ namespace UnityEngine
             object r = m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
             return r is IEnumerator e ? Engine.Start(this, e, methodName) : null;
         }
-        public void StopCoroutine(string methodName) { foreach (Coroutine c in routines.Where(r => r.methodName == methodName).ToList()) c.Stop(); }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in routines.Where(r => r.Runs(routine)).ToList()) c.Stop(); }
-        public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
         public void StopAllCoroutines() { foreach (Coroutine c in routines.ToList()) c.Stop(); }
 
         public void Invoke(string methodName, float time) { invokes.Add(new Engine.InvokeTimer { method = methodName, at = Time.time + time, repeat = -1 }); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Engine.InvokeTimer { method = methodName, at = Time.time + time, repeat = repeatRate }); }
-        public void CancelInvoke() { invokes.Clear(); }
-        public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-        public bool IsInvoking() { return invokes.Count > 0; }
-        public bool IsInvoking(string methodName) { return invokes.Any(i => i.method == methodName); }
     }
 
     // Attributes the scripts carry
@@ -361,12 +346,5 @@ namespace UnityEngine
     public sealed class ExecuteInEditMode : Attribute { }
     public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } public AddComponentMenu(string menuName, int order) { } }
     public sealed class SerializeField : Attribute { }
-    public sealed class HideInInspector : Attribute { }
     public sealed class RPC : Attribute { }
-    public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    public sealed class MultilineAttribute : Attribute { }
-    public sealed class TextAreaAttribute : Attribute { }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         bool on = true;
         public bool enabled { get { return on; } set { on = value; } }
-        public bool isTrigger;
         public PhysicMaterial material;
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
         /// <summary>The world-space box the raycasts test: the shape's own size, scaled by the transform.</summary>
@@ -52,17 +51,13 @@ namespace UnityEngine
             }
         }
     }
-    public class MeshCollider : Collider { public bool convex; }
-    public class TerrainCollider : Collider { }
 
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-    public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true, freezeRotation, detectCollisions = true;
-        public RigidbodyConstraints constraints;
+        public float mass = 1f;
+        public bool isKinematic;
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
@@ -78,19 +73,12 @@ namespace UnityEngine
                 default: velocity += force; break;
             }
         }
-        public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
-        public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
-        public void AddTorque(Vector3 torque) { }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion r) { transform.rotation = r; }
-        public void Sleep() { velocity = Vector3.zero; }
-        public void WakeUp() { }
     }
 
     [Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
     public class CharacterController : Collider
     {
-        public float height = 2f, radius = 0.5f, slopeLimit = 45f, stepOffset = 0.3f;
+        public float height = 2f, radius = 0.5f;
         public Vector3 center;
         float? startY;
         public Vector3 velocity { get; private set; }
@@ -107,7 +95,6 @@ namespace UnityEngine
             collisionFlags = isGrounded ? CollisionFlags.Below : CollisionFlags.None;
             return collisionFlags;
         }
-        public bool SimpleMove(Vector3 speed) { Move(new Vector3(speed.x, 0, speed.z) * Time.deltaTime); return isGrounded; }
         public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(new Vector3(radius * 2, height, radius * 2), transform.lossyScale))); } }
     }
 
@@ -124,7 +111,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public Vector3 relativeVelocity { get; internal set; }
         public GameObject gameObject { get { return collider ? collider.gameObject : null; } }
         public Transform transform { get { return collider ? collider.transform : null; } }
         public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
@@ -138,8 +124,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return collider ? collider.gameObject : null; } }
         public Transform transform { get { return collider ? collider.transform : null; } }
         public Rigidbody rigidbody { get { return collider ? collider.attachedRigidbody : null; } }
-        public Vector3 point, normal, moveDirection;
-        public float moveLength;
+        public Vector3 point, normal;
         public ControllerColliderHit(CharacterController controller, Collider other) { this.controller = controller; collider = other; point = other ? other.transform.position : Vector3.zero; }
     }
 
@@ -148,14 +133,12 @@ namespace UnityEngine
         public int value;
         public static implicit operator int(LayerMask m) { return m.value; }
         public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-        public static int NameToLayer(string layerName) { return layerName == "Default" ? 0 : layerName == "Ignore Raycast" ? 2 : -1; }
     }
 
     public static class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         public const int DefaultRaycastLayers = -5;
-        public const int IgnoreRaycastLayer = 4;
 
         /// <summary>Bodies with a velocity move by it each frame.</summary>
         internal static void Simulate(float dt)
@@ -187,36 +170,26 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { return Raycast(new Ray(origin, direction), out RaycastHit h, maxDistance, layerMask); }
         public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { return Raycast(ray, out RaycastHit h, maxDistance, layerMask); }
-        public static bool Linecast(Vector3 start, Vector3 end) { return Raycast(start, end - start, (end - start).magnitude); }
-        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { return Raycast(start, end - start, out hitInfo, (end - start).magnitude); }
-        public static void IgnoreCollision(Collider a, Collider b) { }
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore) { }
     }
 
     public struct Particle
     {
         public Vector3 position, velocity;
-        public float energy, startEnergy, size, rotation, angularVelocity;
+        public float energy, size, rotation, angularVelocity;
         public Color color;
     }
     /// <summary>The legacy particle emitter: holds the particles the player or a test gives it.</summary>
     public class ParticleEmitter : Component
     {
-        public bool emit = true, enabled = true, useWorldSpace = true;
-        public float minSize, maxSize, minEnergy, maxEnergy, minEmission, maxEmission;
+        public bool enabled = true;
         public Particle[] particles = new Particle[0];
         public int particleCount { get { return particles.Length; } }
         public void Emit() { Engine.Log("Emit on " + name); }
         public void Emit(int count) { Engine.Log("Emit " + count + " on " + name); }
-        public void ClearParticles() { particles = new Particle[0]; }
     }
-    public class ParticleAnimator : Component { public bool autodestruct; }
-    public class ParticleRenderer : Renderer { }
     public class ParticleSystem : Component
     {
         public bool loop = true, playOnAwake = true, isPlaying;
-        public bool enableEmission = true;
-        public float emissionRate = 10f, startSpeed, startSize, startLifetime = 1f;
         public void Play() { isPlaying = true; Engine.Log("ParticleSystem " + name + " plays"); }
         public void Stop() { isPlaying = false; }
         public void Emit(int count) { Engine.Log("ParticleSystem " + name + " emits " + count); }

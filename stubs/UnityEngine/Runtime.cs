@@ -10,28 +10,17 @@ namespace UnityEngine
     public static class Time
     {
         public static float time, deltaTime, timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float realtimeSinceStartup { get { return time; } }
-        public static int frameCount { get { return Engine.FrameCount; } }
     }
 
     public static class Screen
     {
         public static int width = 800, height = 600;
-        public static bool showCursor = true, lockCursor;
-        public static int sleepTimeout;
-        public static ScreenOrientation orientation;
     }
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static class Cursor
     {
         public static bool visible = true;
-        public static CursorLockMode lockState;
     }
-    public enum CursorLockMode { None, Locked, Confined }
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor = 7, IPhonePlayer, Android = 11, LinuxPlayer = 13 }
 
@@ -41,9 +30,6 @@ namespace UnityEngine
         public static int loadedLevel;
         public static bool isPlaying = true;
         public static RuntimePlatform platform = RuntimePlatform.Android;
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
-        public static bool isLoadingLevel { get { return false; } }
         public static void LoadLevel(string name) { Engine.Log("LoadLevel " + name); Engine.RequestLevel(name); }
         public static void LoadLevel(int index) { Engine.Log("LoadLevel " + index); Engine.RequestLevel(index); }
         public static void Quit() { Engine.Log("Quit"); Engine.SendToAll("OnApplicationQuit"); }
@@ -54,13 +40,10 @@ namespace UnityEngine
     {
         static Dictionary<string, object> prefs = new Dictionary<string, object>();
         public static int GetInt(string key, int defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { prefs[key] = value; }
         public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static void SetString(string key, string value) { prefs[key] = value; }
-        public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { prefs.Remove(key); }
         public static void DeleteAll() { prefs.Clear(); }
         public static void Save() { }
     }
@@ -74,10 +57,6 @@ namespace UnityEngine
         public static void LogError(object message) { Engine.Log("Debug.LogError: " + message); }
         public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception exception) { Engine.LogException(exception); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
     public static class Resources
@@ -112,24 +91,20 @@ namespace UnityEngine
         static HashSet<string> buttons = new HashSet<string>(), buttonsDown = new HashSet<string>(), buttonsUp = new HashSet<string>();
         static Dictionary<string, float> axes = new Dictionary<string, float>();
         static List<Touch> touches = new List<Touch>();
-        static bool mouseHeld, mouseDown, mouseUp;
+        static bool mouseHeld, mouseDown;
         // What the host fed for the next frame
         static List<Action> pending = new List<Action>();
 
         public static Vector3 mousePosition;
         public static Vector3 acceleration;
         public static bool eatKeyPressOnTextFieldFocus = true;
-        public static bool multiTouchEnabled = true;
-        public static bool anyKey { get { return held.Count > 0 || mouseHeld; } }
-        public static bool anyKeyDown { get { return down.Count > 0 || mouseDown; } }
         public static int touchCount { get { return touches.Count; } }
-        public static Touch[] touchesArray { get { return touches.ToArray(); } }
         public static Touch GetTouch(int index) { return touches[index]; }
 
         internal static void Reset()
         {
             held.Clear(); down.Clear(); up.Clear(); buttons.Clear(); buttonsDown.Clear(); buttonsUp.Clear();
-            axes.Clear(); touches.Clear(); pending.Clear(); mouseHeld = mouseDown = mouseUp = false;
+            axes.Clear(); touches.Clear(); pending.Clear(); mouseHeld = mouseDown = false;
             mousePosition = Vector3.zero; acceleration = Vector3.zero;
         }
 
@@ -159,8 +134,8 @@ namespace UnityEngine
             {
                 mousePosition = pos;
                 if (how == "down") { mouseDown = !mouseHeld; mouseHeld = true; }
-                else if (how == "up") { mouseHeld = false; mouseUp = true; }
-                else if (how == "click") { mouseDown = mouseHeld = mouseUp = true; pending.Add(() => mouseHeld = false); }
+                else if (how == "up") { mouseHeld = false; }
+                else if (how == "click") { mouseDown = mouseHeld = true; pending.Add(() => mouseHeld = false); }
             });
         }
         public static void FeedTouch(Vector2 pos, TouchPhase phase)
@@ -188,7 +163,7 @@ namespace UnityEngine
         }
         internal static void EndFrame()
         {
-            down.Clear(); up.Clear(); buttonsDown.Clear(); buttonsUp.Clear(); mouseDown = mouseUp = false;
+            down.Clear(); up.Clear(); buttonsDown.Clear(); buttonsUp.Clear(); mouseDown = false;
             touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
             for (int i = 0; i < touches.Count; i++)
             {
@@ -217,10 +192,8 @@ namespace UnityEngine
         public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
         public static bool GetButtonUp(string name) { return buttonsUp.Contains(name); }
         public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
-        public static float GetAxisRaw(string name) { return GetAxis(name); }
         public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
     }
 
     public enum KeyCode
