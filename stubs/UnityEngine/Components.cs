@@ -42,7 +42,6 @@ namespace UnityEngine
         public bool enabled;
         public WrapMode wrapMode;
         public int layer;
-        public AnimationClip clip;
     }
     public class Animation : Behaviour, System.Collections.IEnumerable
     {

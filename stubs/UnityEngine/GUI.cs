@@ -15,7 +15,6 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         public Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public void Apply() { }
     }
     public class Font : Object { }

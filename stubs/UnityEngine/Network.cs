@@ -53,7 +53,6 @@ namespace UnityEngine
         internal NetworkViewID id = new NetworkViewID { id = nextId++, isMine = true };
         public int group;
         public bool isMine { get { return id.isMine; } }
-        public NetworkViewID viewID { get { return id; } set { id = value; } }
         public NetworkPlayer owner { get { return Network.player; } }
         /// <summary>Marks the view as a remote copy (`isMine` false), as another peer's object would be here.</summary>
         public void SetRemote() { id.isMine = false; }
