@@ -61,13 +61,13 @@ namespace UnityEngine
         {
             bool here = mode == RPCMode.All || mode == RPCMode.AllBuffered || (mode == RPCMode.Server && Network.isServer);
             Engine.Log("RPC " + name + " " + mode + (here ? "" : " (to the others: none here)"));
-            if (here) Network.Deliver(this, name, args);
+            if (here) Network.Deliver(this, name, args, new NetworkMessageInfo { sender = Network.player, networkView = this });
         }
         public void RPC(string name, NetworkPlayer target, params object[] args)
         {
             bool here = target == Network.player;
             Engine.Log("RPC " + name + " to player " + target + (here ? "" : " (not here)"));
-            if (here) Network.Deliver(this, name, args);
+            if (here) Network.Deliver(this, name, args, new NetworkMessageInfo { sender = Network.player, networkView = this });
         }
     }
 
@@ -129,8 +129,9 @@ namespace UnityEngine
             return Object.Instantiate(prefab, position, rotation);
         }
 
-        /// <summary>Calls the [RPC] method of that name and parameter form on every script of the view's object.</summary>
-        internal static void Deliver(Component view, string name, object[] args)
+        /// <summary>Calls the RPC method of that name and parameter form on every script of the view's object
+        /// (Photon's views use it too); a method taking one more parameter of the info's type gets the info.</summary>
+        public static void Deliver(Component view, string name, object[] args, object info)
         {
             args = args ?? new object[0];
             bool any = false;
@@ -140,11 +141,9 @@ namespace UnityEngine
                 for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 {
                     MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .FirstOrDefault(x => x.Name == name && Fits(x.GetParameters(), args));
+                        .FirstOrDefault(x => x.Name == name && Fits(x.GetParameters(), args, info.GetType()));
                     if (m == null) continue;
-                    object[] call = args;
-                    ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == args.Length + 1) call = args.Concat(new object[] { new NetworkMessageInfo { sender = player, networkView = view as NetworkView } }).ToArray();
+                    object[] call = m.GetParameters().Length == args.Length + 1 ? args.Concat(new[] { info }).ToArray() : args;
                     try { if (m.Invoke(c, call) is System.Collections.IEnumerator e) Engine.Start((MonoBehaviour)c, e, name); } catch (TargetInvocationException ex) { Engine.LogException(ex.InnerException); }
                     any = true;
                     break;
@@ -152,13 +151,16 @@ namespace UnityEngine
             }
             if (!any) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to '" + view.name + "'");
         }
-        static bool Fits(ParameterInfo[] ps, object[] args)
+        static bool Fits(ParameterInfo[] ps, object[] args, Type infoType)
         {
             int n = ps.Length;
-            if (n == args.Length + 1 && ps[n - 1].ParameterType.Name.EndsWith("MessageInfo")) n--;
+            if (n == args.Length + 1 && ps[n - 1].ParameterType == infoType) n--;
             if (n != args.Length) return false;
             for (int i = 0; i < n; i++)
-                if (args[i] != null && !ps[i].ParameterType.IsInstanceOfType(args[i])) return false;
+            {
+                Type pt = ps[i].ParameterType;
+                if (args[i] == null ? pt.IsValueType : !pt.IsInstanceOfType(args[i])) return false;
+            }
             return true;
         }
     }

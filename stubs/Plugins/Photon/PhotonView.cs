@@ -1,9 +1,5 @@
 // Stand-in for Photon PUN classic's PhotonView and Photon.MonoBehaviour: a networked object's view,
 // its id and owner, and RPCs by name, run on this client for All, AllBuffered and MasterClient.
-using System;
-using System.Collections;
-using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 namespace Photon
@@ -45,45 +41,6 @@ public class PhotonView : Photon.MonoBehaviour
         bool here = target == PhotonTargets.All || target == PhotonTargets.AllBuffered
             || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient);
         Engine.Log("RPC " + methodName + " " + target + (here ? "" : " (to the others: none here)"));
-        if (here) Deliver(methodName, parameters ?? new object[0]);
-    }
-
-    /// <summary>Calls the method of that name and parameter form on every script of the view's object.</summary>
-    void Deliver(string name, object[] args)
-    {
-        bool any = false;
-        foreach (UnityEngine.MonoBehaviour c in gameObject.GetComponents<UnityEngine.MonoBehaviour>())
-        {
-            for (Type t = c.GetType(); t != null && t != typeof(UnityEngine.MonoBehaviour); t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(x => x.Name == name && Fits(x.GetParameters(), args));
-                if (m == null) continue;
-                object[] call = args;
-                if (m.GetParameters().Length == args.Length + 1)
-                    call = args.Concat(new object[] { new PhotonMessageInfo { sender = PhotonNetwork.player, photonView = this } }).ToArray();
-                try
-                {
-                    if (m.Invoke(c, call) is IEnumerator routine) c.StartCoroutine(routine);
-                }
-                catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
-                any = true;
-                break;
-            }
-        }
-        if (!any) Debug.LogError("RPC " + name + ": no method of that name and parameters on " + gameObject.name);
-    }
-
-    static bool Fits(ParameterInfo[] ps, object[] args)
-    {
-        int n = ps.Length;
-        if (n == args.Length + 1 && ps[n - 1].ParameterType == typeof(PhotonMessageInfo)) n--;
-        if (n != args.Length) return false;
-        for (int i = 0; i < n; i++)
-        {
-            Type pt = ps[i].ParameterType;
-            if (args[i] == null ? pt.IsValueType : !pt.IsInstanceOfType(args[i])) return false;
-        }
-        return true;
+        if (here) Network.Deliver(this, methodName, parameters, new PhotonMessageInfo { sender = PhotonNetwork.player, photonView = this });
     }
 }
