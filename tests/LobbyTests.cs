@@ -43,11 +43,17 @@ set Lobby NetworkManager.GF asset:gf
 object PlayerController tag Player
 add PlayerController PhotonView
 add PlayerController playerint disabled
+add PlayerController PlayerController2 disabled
+add PlayerController Shoot disabled
+add PlayerController OnlineHealth disabled
 object MainCamera in PlayerController
 add MainCamera ActivateCamera2 disabled
 add MainCamera Camera disabled
 add MainCamera AudioListener disabled
+set PlayerController PlayerController2.cameraPivot @MainCamera
+set PlayerController PlayerController2.weaponPivot @MainCamera
 object Activate in PlayerController inactive
+add Activate OnPlayer
 object WeaponCamera in PlayerController inactive
 prefab PlayerController
 frames 1
@@ -70,11 +76,17 @@ set Lobby2 NetworkManager2.errorsound asset:error
 object Player2 tag Player2
 add Player2 PhotonView
 add Player2 playerint disabled
+add Player2 PlayerController2 disabled
+add Player2 Shoot disabled
+add Player2 OnlineHealth disabled
 object MainCamera in Player2
 add MainCamera ActivateCamera2 disabled
 add MainCamera Camera disabled
 add MainCamera AudioListener disabled
+set Player2 PlayerController2.cameraPivot @MainCamera
+set Player2 PlayerController2.weaponPivot @MainCamera
 object Activate in Player2 inactive
+add Activate OnPlayer
 prefab Player2
 frames 1
 click OK
@@ -198,6 +210,8 @@ frames 1");
             GameObject g = Player.Runner.Obj("Player2(Clone)");
             Assert.True(g.GetComponent<playerint>().enabled && g.GetComponentInChildren<ActivateCamera2>().enabled);
             Assert.True(g.transform.FindChild("Activate").gameObject.activeSelf && Player.Runner.Obj("Player2Btn").activeSelf);
+            Assert.True(InControl("Player2(Clone)", "OnlineHealth"));
+            Assert.DoesNotContain(Engine.Lines, l => l.StartsWith("Exception"));
         }
 
         [Fact]
@@ -212,10 +226,12 @@ frames 1");
             Assert.Equal(0f, nm.FoxyTimer);
             p.Run("seconds 2");
             Assert.True(Play.Logged("PhotonNetwork.Instantiate GF"));
-            p.Run("seconds 1");
+            p.Run("seconds 1\nframes 1");
             Assert.True(Play.Logged("RPC BonnieLeft AllBuffered") && Play.Logged("RPC PlayerLeft AllBuffered"));
             Assert.True(Play.Logged("PhotonNetwork.Instantiate PlayerController"));
             Assert.Equal(2, Engine.Lines.Count(l => l == "PhotonNetwork.Instantiate Bonnie"));
+            Assert.True(Play.Get<PlayerController2>("PlayerController(Clone)").enabled);
+            Assert.DoesNotContain(Engine.Lines, l => l.StartsWith("Exception"));
         }
     }
 }

@@ -1,9 +1,8 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
-/// An animatronic's chase: while enabled it walks toward the object tagged Player at speed,
-/// along the path its Seeker gives where it has one. "TurnOn" and "TurnOff" switch it.
+/// An animatronic's chase: while enabled it walks straight toward the object tagged Player at speed.
+/// "TurnOn" and "TurnOff" switch it.
 /// </summary>
 public class AI : MonoBehaviour {
 
@@ -13,11 +12,6 @@ public class AI : MonoBehaviour {
 		GameObject player = GameObject.FindWithTag("Player");
 		if (player == null) return;
 		Vector3 target = player.transform.position;
-		Seeker seeker = GetComponent<Seeker>();
-		if (seeker != null) {
-			List<Vector3> path = seeker.StartPath(transform.position, target);
-			target = path[1];
-		}
 		transform.LookAt(new Vector3(target.x, transform.position.y, target.z));
 		transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
 	}

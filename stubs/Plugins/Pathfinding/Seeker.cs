@@ -1,12 +1,7 @@
 // Stand-in for the A* Pathfinding Project's Seeker (the component that asks paths for its object):
-// there is no navigation graph here, so the path it gives is the straight line to the target.
-using System.Collections.Generic;
+// the game only gets it as a component and sends its object messages, so it is bare here.
 using UnityEngine;
 
 public class Seeker : MonoBehaviour
 {
-    public List<Vector3> StartPath(Vector3 start, Vector3 end)
-    {
-        return new List<Vector3> { start, end };
-    }
 }
