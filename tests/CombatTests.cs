@@ -128,11 +128,11 @@ object Killer tag Player
 object KPlus in Killer
 add KPlus plus disabled
 set KPlus plus.hitCrosshairTexture asset:plus
-object DEAD2
-prefab DEAD2
+object DEAD
+prefab DEAD
 object CHICADEAD
 prefab CHICADEAD
-object G tag Player2
+object G tag Player
 add G PhotonView
 add G AudioSource
 add G OnlineHealth
@@ -144,12 +144,14 @@ set Ch ChicaHealth.chicaspot @Ch
 frames 1
 ");
             Play.Get<PhotonView>("G").RPC("ApplyDamage", PhotonTargets.All, 100, 4);
-            Assert.True(Play.Logged("PhotonNetwork.Instantiate DEAD2"));
+            Assert.True(Play.Logged("PhotonNetwork.Instantiate DEAD"));
             Assert.True(Play.Logged("PhotonNetwork.Destroy G"));
+            Assert.Equal(1, Play.Get<ScoreManager>("ScoreManager").playerDeaths);
+            Assert.Equal(-5, playerint.score);
             Play.Get<PhotonView>("Ch").RPC("ApplyChicaDamage", PhotonTargets.All, 100, 4);
             p.Run("seconds 2.1");
             Assert.Equal(1, Play.Get<ScoreManager>("ScoreManager").playerKills);
-            Assert.Equal(5, playerint.score);
+            Assert.Equal(0, playerint.score);
 
             p = InRoom(@"
 object Standby inactive

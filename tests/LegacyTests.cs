@@ -14,6 +14,7 @@ add MasterServer NetworkView
 add MasterServer Masterserverlist
 set MasterServer Masterserverlist.GameListName fnaf
 set MasterServer Masterserverlist.RandomNames Pizzeria
+set MasterServer Masterserverlist.map1 online2
 set MasterServer Masterserverlist.map2 online3
 set MasterServer Masterserverlist.map2Tex asset:map2
 frames 1
@@ -73,6 +74,8 @@ frames 3
             Assert.True(Play.Logged("MasterServer registered Pizzeria (online3)"));
             Assert.True(Play.Logged("RPC LoadLevel AllBuffered"));
             Assert.True(Play.Logged("Debug.Log: Loading level online3 with prefix 1"));
+            Assert.True(Play.Logged("LoadLevel online3") && !Play.Logged("LoadLevel online2"));
+            Assert.Equal("online3", Application.loadedLevelName);
             p.Run("click Connect\nframes 1");
             Assert.True(Play.Logged("Network connected to Pizzeria"));
         }

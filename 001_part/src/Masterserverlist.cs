@@ -269,9 +269,6 @@ public class Masterserverlist : MonoBehaviour
             // later. The prefix goes up by one so objects from the previous level get a different
             // prefix.
             GetComponent<NetworkView>().RPC("LoadLevel", RPCMode.AllBuffered, curmap, lastLevelPrefix + 1);
-            // This runs right after the RPC that also loads curmap, so both level loads are
-            // requested in the same frame.
-            Application.LoadLevel("online2");
         }
     }
 

@@ -58,6 +58,7 @@ public class OnlineHealth : Photon.MonoBehaviour {
 	public void Die () {
 		if(photonView.isMine) {
 			if(gameObject.tag == "Player") {
+				GameObject.Find("Score").SendMessage("PlayerDeath");
 				((AudioSource)GetComponent(typeof(AudioSource))).clip = scream;
 				((AudioSource)GetComponent(typeof(AudioSource))).Play();
 				PhotonNetwork.Instantiate("DEAD", Spot.transform.position, Spot.transform.rotation, 0);
