@@ -94,6 +94,16 @@ frames 1
         }
 
         [Fact]
+        public void OnceSoundsPlayOnceWhenEnteredTwiceDuringTheirWait()
+        {
+            string enter = "trigger S Cam\ntrigger D Cam\nseconds 5\n";
+            Play.Run("object Cam tag MainCamera\nadd Cam BoxCollider\nobject S\nadd S AudioSource\nadd S TriggerSoundOnce\nset S TriggerSoundOnce.Sound asset:once\n"
+                + "object D\nadd D AudioSource\nadd D TriggerSoundAfterDelay\nset D TriggerSoundAfterDelay.Sound asset:late\n" + enter + enter + "seconds 20");
+            Assert.Equal(1, Count("PlayOneShot once on S"));
+            Assert.Equal(1, Count("PlayOneShot late on D"));
+        }
+
+        [Fact]
         public void EkFadesItsSoundOutOverItsFadeTime()
         {
             var p = Play.Start("object E\nadd E AudioSource\nadd E ek\nseconds 2");

@@ -127,14 +127,17 @@ set Guard OfflineHealth.WeaponAnim @Weapon
         [Fact]
         public void SlidingDoorAndTheBatteryThatEndsInTheBlackout()
         {
-            var p = Play.Start(@"
+            var p = Play.Start(Camera + @"
+object Clicker
+add Clicker DoorClicker
 object LDoor
 set LDoor Transform.position 0,2,0
-object LBtn
+object LBtn tag Door
+add LBtn BoxCollider
 add LBtn MeshRenderer
 add LBtn DoorButton
 set LBtn DoorButton.door @LDoor
-set LBtn Transform.position 0,2,0
+set LBtn Transform.position -2,2,5
 object RBtn
 add RBtn MeshRenderer
 add RBtn DoorButton
@@ -151,12 +154,14 @@ set Usage myusage.lightR @lightR
 set Usage myusage.battery 5
 seconds 2");
             Assert.Equal(8f, Player.Runner.Obj("LDoor").transform.position.y, 3);
-            p.Run("set LBtn DoorButton.opened true\nseconds 1");
-            Assert.Equal(4f, Player.Runner.Obj("LDoor").transform.position.y, 1);
+            p.Run("mouse 192 508 down\nframes 1\nmouse 192 508 up\nseconds 1");
+            Assert.Equal(4f, Player.Runner.Obj("LDoor").transform.position.y, 0);
             p.Run("seconds 1");
             Assert.Equal(2f, Player.Runner.Obj("LDoor").transform.position.y, 3);
+            p.Run("mouse 192 508 down\nframes 1\nmouse 192 508 up\nseconds 1");
+            Assert.Equal(6f, Player.Runner.Obj("LDoor").transform.position.y, 0);
             Assert.False(Play.Logged("LoadLevel blackout"));
-            p.Run("seconds 2");   // 0.35 a second, 1.35 with a door opened: 5 runs out at 5.2 s
+            p.Run("seconds 4");   // 0.35 a second, 1.35 while the door is down (2 s): 5 runs out at 8.6 s
             Assert.True(Play.Logged("LoadLevel blackout"));
             Assert.DoesNotContain(Engine.Lines, l => l.StartsWith("Exception"));
         }

@@ -240,9 +240,26 @@ object T13
 add T13 tempblock
 object T50
 add T50 tmpblocklong
+object Tele inactive
+object ET
+add ET enableteleport
+set ET enableteleport.CustomTeleporter @Tele
+object Enemy
+add Enemy Rigidbody
+add Enemy BoxCollider
+object EF
+add EF EnemyFright
+set EF EnemyFright.enemy @Enemy
+set EF EnemyFright.scareSound asset:scare
 frames 1
+trigger EF Player
+trigger EF Enemy
 trigger SW Player
-seconds 3.9");
+seconds 1.9");
+            Assert.False(Runner("Tele").activeSelf);
+            p.Run("seconds 2");
+            Assert.True(Runner("Tele").activeSelf);
+            Assert.Single(Engine.Lines, "PlayClipAtPoint scare");
             Assert.True(Play.Logged("Animation WalkBy on Walker") && Runner("Pop").activeSelf && GameObject.Find("Walker") != null);
             p.Run("seconds 0.2");
             Assert.Null(GameObject.Find("Walker"));

@@ -6,7 +6,8 @@ public class TriggerSoundAfterDelay : MonoBehaviour {
     public AudioClip Sound;
     bool hasPlayed;
     /// <summary>
-    /// Unity runs this as a coroutine; hasPlayed is set only after the 19-second wait.
+    /// Unity runs this as a coroutine; hasPlayed is set when the 19-second wait begins, so a
+    /// second entry during it plays nothing.
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider otherObj) {
         if(otherObj.tag == "MainCamera")
@@ -14,9 +15,9 @@ public class TriggerSoundAfterDelay : MonoBehaviour {
             }
         if (!hasPlayed)
         {
+            hasPlayed = true;
             yield return new WaitForSeconds(19);
             		GetComponent<AudioSource>().PlayOneShot(Sound);
-            		hasPlayed = true;
         }
 
     }

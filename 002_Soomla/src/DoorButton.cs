@@ -16,6 +16,9 @@ public partial class DoorButton : MonoBehaviour {
 
 	public void Activate() {
 
+		// A button that slides a door toggles it open or closed; the others play their linkedoor.
+		if (door != null) { opened = !opened; return; }
+
 		// An Untagged door drives the R flags. PS, Door1 and Door2 doors all drive the L flags.
 		if (linkedoor.tag == "Untagged" && !linkedoor.GetComponent<Animation>().isPlaying) {
 
