@@ -25,6 +25,15 @@ add Standby AudioSource
                 + $"add \"{cam}\" CharacterSwitchHandler\nadd \"{cam}\" Camera disabled\nadd \"{cam}\" AudioListener disabled\nobject WeaponCamera in {name} inactive\nprefab {name}\n";
         }
 
+        /// <summary>The guard's prefab: his shop, controller, attack and health off, the camera child holding ActivateCamera2, OnPlayer on "Activate".</summary>
+        static string Guard(string name, string tag)
+        {
+            return $"object {name} tag {tag}\nadd {name} PhotonView\nadd {name} playerint disabled\nadd {name} PlayerController2 disabled\nadd {name} Shoot disabled\nadd {name} OnlineHealth disabled\n"
+                + $"object MainCamera in {name}\nadd MainCamera ActivateCamera2 disabled\nadd MainCamera Camera disabled\nadd MainCamera AudioListener disabled\n"
+                + $"set {name} PlayerController2.cameraPivot @MainCamera\nset {name} PlayerController2.weaponPivot @MainCamera\n"
+                + $"object Activate in {name} inactive\nadd Activate OnPlayer\nobject WeaponCamera in {name} inactive\nprefab {name}\n";
+        }
+
         static readonly string Lobby = Common + @"
 object Lobby
 add Lobby PhotonView
@@ -39,23 +48,7 @@ set Lobby NetworkManager.GF asset:gf
 " + string.Concat(new[] { "Freddy", "Chica", "Foxy", "Bonnie", "GF", "Player" }.Select(n => $"object {n}Btn inactive\nset Lobby NetworkManager.{n}shoot @{n}Btn\n"))
             + Character("FREDDY", "Freddy", "FreddyHealth", "freddyint") + Character("Chica", "Chica", "ChicaHealth", "chicaint")
             + Character("Foxy", "Foxy", "FoxyHealth", "foxyint", "Main Camera") + Character("Bonnie", "Bonnie", "BonnyHealth", "bonnieint")
-            + Character("GF", "GFreddy", "FreddyHealth", "freddyint") + @"
-object PlayerController tag Player
-add PlayerController PhotonView
-add PlayerController playerint disabled
-add PlayerController PlayerController2 disabled
-add PlayerController Shoot disabled
-add PlayerController OnlineHealth disabled
-object MainCamera in PlayerController
-add MainCamera ActivateCamera2 disabled
-add MainCamera Camera disabled
-add MainCamera AudioListener disabled
-set PlayerController PlayerController2.cameraPivot @MainCamera
-set PlayerController PlayerController2.weaponPivot @MainCamera
-object Activate in PlayerController inactive
-add Activate OnPlayer
-object WeaponCamera in PlayerController inactive
-prefab PlayerController
+            + Character("GF", "GFreddy", "FreddyHealth", "freddyint") + Guard("PlayerController", "Player") + @"
 frames 1
 click OK
 frames 1
@@ -72,22 +65,7 @@ set Lobby2 NetworkManager2.standbyCamera @Standby
 set Lobby2 NetworkManager2.errorsound asset:error
 " + string.Concat(Roster.Select(n => $"object {n}Btn inactive\n"))
             + "set Lobby2 NetworkManager2.shootButtons " + string.Join(",", Roster.Select(n => "@" + n + "Btn")) + "\n"
-            + Character("TBonnie", "TBonnie", "BonnyHealth", "bonnieint") + @"
-object Player2 tag Player2
-add Player2 PhotonView
-add Player2 playerint disabled
-add Player2 PlayerController2 disabled
-add Player2 Shoot disabled
-add Player2 OnlineHealth disabled
-object MainCamera in Player2
-add MainCamera ActivateCamera2 disabled
-add MainCamera Camera disabled
-add MainCamera AudioListener disabled
-set Player2 PlayerController2.cameraPivot @MainCamera
-set Player2 PlayerController2.weaponPivot @MainCamera
-object Activate in Player2 inactive
-add Activate OnPlayer
-prefab Player2
+            + Character("TBonnie", "TBonnie", "BonnyHealth", "bonnieint") + Guard("Player2", "Player2") + @"
 frames 1
 click OK
 frames 1

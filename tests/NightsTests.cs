@@ -60,7 +60,7 @@ add LButton LightTrigger
 set LButton LightTrigger.lightGO @RLight
 set LButton Transform.position 2,0,5
 ";
-        const string Click = "mouse {0} 300 down\nframes 1\nmouse {0} 300 up\n";
+        const string Click = "mouse {0} {1} down\nframes 1\nmouse {0} {1} up\n";
         const string Guard = @"
 object Audio
 add Audio AudioSource
@@ -103,13 +103,13 @@ set Guard OfflineHealth.WeaponAnim @Weapon
         {
             Play.Run(Camera + "object dc\nadd dc coffeexam disabled\nobject Input\nadd Input InputHandler\n"
                 + "object D\nadd D BoxCollider\nadd D Animation\nadd D Door\nset D Transform.position 0,0,5\n"
-                + string.Format(Click, 400) + "seconds 1.2\n" + string.Format(Click, 400));
+                + string.Format(Click, 400, 300) + "seconds 1.2\n" + string.Format(Click, 400, 300));
             Assert.Equal(new[] { "Animation DoorClose on D", "Animation DoorOpen on D" }, Engine.Lines.Where(l => l.StartsWith("Animation")));
 
-            var p = Play.Start(Office + string.Format(Click, 400) + "seconds 10");
+            var p = Play.Start(Office + string.Format(Click, 400, 300) + "seconds 10");
             Assert.True(Play.Logged("Animation DoorClose on RDoor"));
             Assert.InRange(Power.power, 93.2f, 93.6f);   // 0.01 a frame for the closed door, 0.06 a second for the meter
-            p.Run(string.Format(Click, 600) + "frames 1");
+            p.Run(string.Format(Click, 600, 300) + "frames 1");
             Assert.True(Player.Runner.Obj("RLight").activeSelf);
         }
 
@@ -117,7 +117,7 @@ set Guard OfflineHealth.WeaponAnim @Weapon
         public void PowerAtZeroBlacksOutAndTheNextNightStartsFull()
         {
             var p = Play.Start("level blackout\nobject PowerMeter\nadd PowerMeter Power\nend\n"
-                + Office + string.Format(Click, 600) + "seconds 32");
+                + Office + string.Format(Click, 600, 300) + "seconds 32");
             Assert.False(Play.Logged("LoadLevel blackout"));
             p.Run("seconds 1.5\nframes 1");
             Assert.Single(Engine.Lines, "LoadLevel blackout");
@@ -154,11 +154,11 @@ set Usage myusage.lightR @lightR
 set Usage myusage.battery 5
 seconds 2");
             Assert.Equal(8f, Player.Runner.Obj("LDoor").transform.position.y, 3);
-            p.Run("mouse 192 508 down\nframes 1\nmouse 192 508 up\nseconds 1");
+            p.Run(string.Format(Click, 192, 508) + "seconds 1");
             Assert.Equal(4f, Player.Runner.Obj("LDoor").transform.position.y, 0);
             p.Run("seconds 1");
             Assert.Equal(2f, Player.Runner.Obj("LDoor").transform.position.y, 3);
-            p.Run("mouse 192 508 down\nframes 1\nmouse 192 508 up\nseconds 1");
+            p.Run(string.Format(Click, 192, 508) + "seconds 1");
             Assert.Equal(6f, Player.Runner.Obj("LDoor").transform.position.y, 0);
             Assert.False(Play.Logged("LoadLevel blackout"));
             p.Run("seconds 4");   // 0.35 a second, 1.35 while the door is down (2 s): 5 runs out at 8.6 s
@@ -185,9 +185,9 @@ touch 10 10 began
 frames 1
 touch 10 10 ended
 seconds 1
-" + string.Format(Click, 400) + "seconds 5");
+" + string.Format(Click, 400, 300) + "seconds 5");
             Assert.False(Play.Logged("LoadLevel blackout"));
-            p.Run(string.Format(Click, 400) + "seconds 1.5");
+            p.Run(string.Format(Click, 400, 300) + "seconds 1.5");
             Assert.True(Play.Logged("LoadLevel blackout"));
         }
 
