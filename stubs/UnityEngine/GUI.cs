@@ -81,6 +81,14 @@ namespace UnityEngine
         }
     }
 
+    // The stand-in calls OnGUI once a frame, as its repaint; the current event is always that one.
+    public enum EventType { Repaint }
+    public sealed class Event
+    {
+        public EventType type = EventType.Repaint;
+        public static Event current { get; } = new Event();
+    }
+
     public static class GUI
     {
         public delegate void WindowFunction(int id);
