@@ -76,13 +76,13 @@ public class Music : MonoBehaviour
     // With fewer than two tracks the current clip is kept.
     if(Musics.Length < 2) return;
 	
-	// Only the sign of iDir is used, so each call moves exactly one track.
-	currentM += (int)Mathf.Sign(iDir);
+	// Moves iDir tracks on, so a random step of 0 to Length-1 picks any track.
+	currentM += iDir;
 	// With 4 tracks, back from 0 gives 3 and forward from 3 gives 0.
 	if (currentM < 0) 
 		currentM = Musics.Length-1; 
 	else if (currentM >= Musics.Length) 
-		currentM = 0;
+		currentM -= Musics.Length;
 		
 	SelectMusic(Musics[currentM]);
 	

@@ -5,10 +5,11 @@ public class sound : MonoBehaviour {
     public AudioClip Sound;
     bool hasPlayed;
     public virtual void OnTriggerEnter(Collider otherObj) {
-        if(otherObj.tag == "Player")
+        if(otherObj.tag != "Player")
         {
+            return;
             }
-        // Plays only on the first entry by any collider; later entries stay silent.
+        // Plays only on the player's first entry; later entries stay silent.
         if (!hasPlayed)
         {
             		GetComponent<AudioSource>().PlayOneShot(Sound);

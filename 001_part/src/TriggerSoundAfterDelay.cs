@@ -10,8 +10,9 @@ public class TriggerSoundAfterDelay : MonoBehaviour {
     /// second entry during it plays nothing.
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider otherObj) {
-        if(otherObj.tag == "MainCamera")
+        if(otherObj.tag != "MainCamera")
         {
+            yield break;
             }
         if (!hasPlayed)
         {

@@ -6,20 +6,19 @@ public class eh : MonoBehaviour {
     public AudioClip Sound;
     bool hasPlayed = false;
     /// <summary>
-    /// The tag check is empty, so any collider starts this.
+    /// Only the main camera starts this.
     /// </summary>
     IEnumerator OnTriggerEnter(Collider otherObj){
-        if (otherObj.tag == "MainCamera")
+        if (otherObj.tag != "MainCamera")
         {
-        
+            yield break;
         }
-        // Flag is set only after the wait, so entries within those 7 seconds each queue one more
-        // play.
+        // Flag is set as the wait begins, so entries within those 7 seconds play nothing more.
         if (!hasPlayed)
         {
+            hasPlayed = true;
             yield return new WaitForSeconds (7);
             GetComponent<AudioSource>().PlayOneShot (Sound);
-            hasPlayed = true;
         }
     }
 }

@@ -15,9 +15,9 @@ public class ShowSplash : MonoBehaviour {
 
     void OnGUI()
     {
-        // OnGUI can run several times a frame, so this call repeats every frame while the object
-        // is active.
+        // Asked for once: the component turns itself off after the call.
         StartApp.StartAppWrapper.showSplash();
+        enabled = false;
         
         }
 }
