@@ -94,6 +94,23 @@ frames 1
         }
 
         [Fact]
+        public void RandomMusicPicksAnyTrackAndNotOnlyTheNext()
+        {
+            var p = Play.Start("object M\nadd M AudioSource\nadd M Music\nset M Music.Musics asset:one,asset:two,asset:three\n"
+                + "set M Music.MusicP @M:AudioSource\nset M Music.Play true\nset M Music.RandomMusic true");
+            foreach (AudioClip c in Play.Get<Music>("M").Musics) c.length = 5f;
+            p.Run("frames 1");
+            bool jumped = false;
+            for (int i = 0; i < 20; i++)
+            {
+                int before = Play.Get<Music>("M").currentM;
+                p.Run("button Music\nframes 1");
+                jumped |= Play.Get<Music>("M").currentM != (before + 1) % 3;
+            }
+            Assert.True(jumped);
+        }
+
+        [Fact]
         public void OnceSoundsPlayOnceWhenEnteredTwiceDuringTheirWait()
         {
             string enter = "trigger S Cam\ntrigger D Cam\nseconds 5\n";

@@ -295,6 +295,14 @@ seconds 1.9");
             Assert.Null(Play.Get<triggerlaugh>("Player"));
         }
 
+        [Fact]
+        public void EhPlaysOnceWhenEnteredTwiceDuringItsWait()
+        {
+            Play.Run("object Cam tag MainCamera\nadd Cam BoxCollider\nobject E\nadd E AudioSource\nadd E eh\nset E eh.Sound asset:boo\n"
+                + "trigger E Cam\nseconds 5\ntrigger E Cam\nseconds 10");
+            Assert.Single(Engine.Lines, "PlayOneShot boo on E");
+        }
+
         // J21
         [Fact]
         public void OfficeTriggersShowOnExitWhatTheyHideOnEnter()
