@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -96,6 +97,24 @@ set Guard OfflineHealth.WeaponAnim @Weapon
             p.Run("seconds 19");
             Assert.True(Player.Runner.Obj("FinalTrap").activeSelf);
             Assert.True(Player.Runner.Obj("springtrapBot").activeSelf);
+        }
+
+        [Fact]
+        public void EachFaultOfTheLastNightSoundsWhileAnotherIsSetAndAWireRepairStopsItsScare()
+        {
+            var scene = new List<string> { Camera, "object Audio\nadd Audio AudioSource\nobject Monitor\nadd Monitor MeshRenderer\nobject Night\nadd Night Functionality3",
+                "set Night Functionality3.InRoom false\nset Night Functionality3.gm @Monitor\nset Night Functionality3.audbox @Audio\nset Night Functionality3.fadeOutTexture asset:fade" };
+            foreach (string n in new[] { "ventnotif", "ADnotif", "wirenotif", "waitbox", "warnlights", "WireErrorGO", "WireFixit", "WireFixed", "A", "scarry", "springtrapBot" })
+                scene.Add($"object {n} inactive\nset Night Functionality3.{n} @{n}");
+            scene.Add("object pfd inactive\nset Night Functionality3.phantomFoxyDistractor @pfd\nobject pmd inactive\nset Night Functionality3.phantomMarionetteDistractor @pmd");
+            // No room flag set: the vent fault at 20 s, the audio one at 32 s, the wire one at 141 s, again at 161 s.
+            var p = Play.Start(string.Join("\n", scene) + "\nseconds 33");
+            Assert.True(Player.Runner.Obj("ADnotif").activeSelf);
+            Assert.Contains(GUI.LastFrame, c => c.texture == "fade");
+            p.Run("seconds 97\nsend Night VentFix\nseconds 12");
+            Assert.True(Player.Runner.Obj("wirenotif").activeSelf);
+            p.Run("seconds 13\nset Night Functionality3.InRoom true\nset springtrapBot GameObject.active false\nseconds 8\nsend Night WireFix\nseconds 20");
+            Assert.False(Player.Runner.Obj("springtrapBot").activeSelf);
         }
 
         [Fact]

@@ -356,7 +356,7 @@ public class Functionality3 : MonoBehaviour {
         WireError = true;
         if (InRoom == a) {
             yield return new WaitForSeconds(20);
-            if (!walkedby) {
+            if (WireError == a) {
                 A.SetActive(true);
                 springtrapBot.SetActive(true);
             }
@@ -523,24 +523,21 @@ public class Functionality3 : MonoBehaviour {
             GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.width * 0.1f, Screen.width * 0.5f, Screen.height * 0.5f), getoutaliveTx);
         // OnGUI runs several times a frame. The runonce flags make each alarm play and show only
         // once per fault until the matching fix resets them.
-        if (VentError) {
-            if (runonce == 1) return;
+        if (VentError && runonce != 1) {
             warnlights.SetActive(true);
             audbox.GetComponent<AudioSource>().PlayOneShot(alarm);
             ventnotif.SetActive(true);
             rend.material.color = Color.red;
             runonce = 1;
         }
-        if (ADError) {
-            if (runonce2 == 1) return;
+        if (ADError && runonce2 != 1) {
             warnlights.SetActive(true);
             audbox.GetComponent<AudioSource>().PlayOneShot(alarm);
             ADnotif.SetActive(true);
             rend.material.color = Color.red;
             runonce2 = 1;
         }
-        if (WireError) {
-            if (runonce3 == 1) return;
+        if (WireError && runonce3 != 1) {
             warnlights.SetActive(true);
             WireErrorGO.SetActive(true);
             audbox.GetComponent<AudioSource>().PlayOneShot(alarm);
