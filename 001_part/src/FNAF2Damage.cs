@@ -28,7 +28,7 @@ public class FNAF2Damage : MonoBehaviour {
 		}
 	}
 	public virtual void OnGUI () {
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if (hitEffectTime <= 0) {
 			return;
 		}

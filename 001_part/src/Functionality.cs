@@ -148,8 +148,6 @@ public class Functionality : MonoBehaviour
 				this.phantomFreddy.active = false;
 				yield return new WaitForSeconds(2);
 				this.pfjumpscare = true;
-				// While an announced error is active, OnGUI returns early and would skip drawing
-				// pfreddy. VentError is cleared for this second so the jumpscare shows.
 				this.VentError = false;
 				((AudioSource)this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.js);
 				((AudioSource)this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.breathing);
@@ -190,20 +188,14 @@ public class Functionality : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		if (this.VentError) {
-			// While an announced error is active, this return skips everything below: the
-			// jumpscare, the 6 AM image, the map button and the fade overlay.
-			if (this.runonce == 1)
-				return;
+		if (this.VentError && this.runonce != 1) {
 			this.warnlights.active = true;
 			((AudioSource)this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
 			this.ventnotif.active = true;
 			this.rend.material.color = Color.red;
 			this.runonce = 1;
 		}
-		if (this.ADError) {
-			if (this.runonce2 == 1)
-				return;
+		if (this.ADError && this.runonce2 != 1) {
 			this.warnlights.active = true;
 			((AudioSource)this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
 			this.ADnotif.active = true;
@@ -214,8 +206,7 @@ public class Functionality : MonoBehaviour
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.pfreddy);
 		if (this.sixam)
 			GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.width * 0.1f, Screen.width * 0.5f, Screen.height * 0.5f), this.sixamTx);
-		// The map button raises a vent error. It is only reachable when no announced error is
-		// active.
+		// The map button raises a vent error.
 		if (GUI.Button(new Rect(Screen.width * 0, Screen.height * 0.1f, Screen.width * 0.1f, Screen.height / 3f), string.Empty, this.MapButtonStyle))
 			this.VentError = true;
 		this.alpha += this.fadeDir * this.fadeSpeed * Time.deltaTime;

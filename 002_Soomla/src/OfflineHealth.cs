@@ -49,9 +49,9 @@ void Update() {
         StartCoroutine (Wait ());
 	}
 void OnGUI() {
-			// Decremented once per OnGUI call, which can run several times a frame, so the
-			// one-second flash may end sooner.
-			hitEffectTime -= Time.deltaTime;
+			// OnGUI can run several times a frame, so the one-second flash is counted down on the
+			// repaint only.
+			if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 			if (hitEffectTime > 0) {
 				GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), redWindow);
 		}
