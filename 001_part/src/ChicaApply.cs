@@ -65,10 +65,10 @@ public class ChicaApply : Photon.MonoBehaviour {
         Vector3  newPos  =  hit.point;
         Quaternion  zerorot  =  Quaternion.FromToRotation(Vector3.up, hit.normal);
         
-        // shooterID 2 reaches up to 300 units. The other two branches reach 3 units.
+        // Each branch reaches 3 units.
         if (shooterID == 2) {
         //fpsai
-        if (Physics.Raycast(transform.position, forward, out hit, 300)) {
+        if (Physics.Raycast(transform.position, forward, out hit, 3)) {
 	        // These are separate ifs, not else-ifs, so a single hit could trigger more than one
 	        // damage call if it matched more than one check. Some checks read the collider's tag
 	        // and others the transform's tag, and these can differ when the collider sits on a

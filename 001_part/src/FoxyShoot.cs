@@ -29,14 +29,13 @@ public class FoxyShoot : MonoBehaviour {
 		gwid3.y = resize3;
 		GetComponent<GUITexture>().pixelInset = gwid3;
 
+		GetComponent<GUITexture>().texture = FireNot;
 		for (var i = 0; i < Input.touchCount; i++) {
 			Touch touch = Input.GetTouch(i);
 			if (GetComponent<GUITexture>().HitTest(touch.position) ) {
 				touchCount++;
 				GetComponent<GUITexture>().texture = FireTexture;
 				GameObject.FindWithTag("Foxy").SendMessageUpwards("Checker");
-			} else  {
-				GetComponent<GUITexture>().texture = FireNot;
 			}
 		}
 	}

@@ -29,6 +29,7 @@ public class Mangleshoot : MonoBehaviour {
 		gwid3.y = resize3;
 		GetComponent<GUITexture>().pixelInset = gwid3;
 
+		GetComponent<GUITexture>().texture = FireNot;
 		for (var i = 0; i < Input.touchCount; i++) {
 			Touch touch = Input.GetTouch(i);
 			if (GetComponent<GUITexture>().HitTest(touch.position) ) {
@@ -36,8 +37,6 @@ public class Mangleshoot : MonoBehaviour {
 				GetComponent<GUITexture>().texture = FireTexture;
 				GameObject.FindWithTag("Mangle").SendMessageUpwards("Checker");
 
-			} else {
-				GetComponent<GUITexture>().texture = FireNot;
 			}
 		}
 	}

@@ -60,8 +60,8 @@ public class Marionetteshoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // The last touch in the list decides the texture. With no touches, the previous texture
-        // stays.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -73,8 +73,6 @@ public class Marionetteshoot : MonoBehaviour
                 // "Marionette".
                 GameObject.FindWithTag("Marionette").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

@@ -52,8 +52,8 @@ public class OMangleshoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // Each touch overwrites the texture, so the last one wins. With no touches, the old image
-        // stays.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -65,8 +65,6 @@ public class OMangleshoot : MonoBehaviour
                 // null without an active "OMangle" object.
                 GameObject.FindWithTag("OMangle").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

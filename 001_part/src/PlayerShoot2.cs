@@ -47,20 +47,16 @@ public class PlayerShoot2 : MonoBehaviour
 		temp = GetComponent<GUITexture>().pixelInset;
 		temp.y = temp2;
 		GetComponent<GUITexture>().pixelInset = temp;
+		GetComponent<GUITexture>().texture = FireNot;
 		for ( i = 0; i < Input.touchCount; i++ )
 		{
 			@touch = Input.GetTouch( i );
-			// The button texture ends up showing the last touch checked. FindWithTag must find a
-			// "Player", or this throws.
+			// FindWithTag must find a "Player", or this throws.
 			if ( GetComponent<GUITexture>().HitTest( @touch.position ) )
 			{
 				touchCount++;
 				GetComponent<GUITexture>().texture = FireTexture;
 				GameObject.FindWithTag("Player").SendMessage( "Fire" );
-			}
-			else
-			{
-				GetComponent<GUITexture>().texture = FireNot;
 			}
 		}
 	}

@@ -51,8 +51,8 @@ public class SFreddyshoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // The texture is set per touch, so the last touch decides. With none, it is left
-        // unchanged.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -64,8 +64,6 @@ public class SFreddyshoot : MonoBehaviour
                 // "SFreddy".
                 GameObject.FindWithTag("SFreddy").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

@@ -50,8 +50,8 @@ public class Shoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // The last touch sets the final texture. If no touches are present, the texture is not
-        // changed.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -63,8 +63,6 @@ public class Shoot : MonoBehaviour
                 // active object is tagged "Player".
                 GameObject.FindWithTag("Player").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

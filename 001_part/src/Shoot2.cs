@@ -51,8 +51,8 @@ public class Shoot2 : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // Each touch overwrites the texture, so the last one counts. With zero touches, nothing
-        // changes.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -64,8 +64,6 @@ public class Shoot2 : MonoBehaviour
                 // "Player2" must exist.
                 GameObject.FindWithTag("Player2").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

@@ -51,8 +51,8 @@ public class TBonnieshoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // Later touches overwrite earlier ones' texture. With no touches, the image from the last
-        // touched frame stays.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -63,8 +63,6 @@ public class TBonnieshoot : MonoBehaviour
                 // Sent once per hitting touch each frame. Needs an active object tagged "TBonnie".
                 GameObject.FindWithTag("TBonnie").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

@@ -51,7 +51,8 @@ public class TChicashoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // The last touch decides the image. If there are no touches, the old image stays.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -63,8 +64,6 @@ public class TChicashoot : MonoBehaviour
                 // "TChica".
                 GameObject.FindWithTag("TChica").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

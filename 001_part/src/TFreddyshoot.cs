@@ -52,7 +52,8 @@ public class TFreddyshoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // The texture follows the last touch. With no touches, it stays as it was.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -63,8 +64,6 @@ public class TFreddyshoot : MonoBehaviour
                 // Sent once for each hitting touch. Requires an active object tagged "TFreddy".
                 GameObject.FindWithTag("TFreddy").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

@@ -50,7 +50,8 @@ public class WBonnieshoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // Every touch resets the texture, so the last touch wins. With none, the texture is kept.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -62,8 +63,6 @@ public class WBonnieshoot : MonoBehaviour
                 // "WBonnie".
                 GameObject.FindWithTag("WBonnie").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }

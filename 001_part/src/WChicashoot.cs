@@ -51,7 +51,8 @@ public class WChicashoot : MonoBehaviour
         Rect local4 = pixelInset4;
         GetComponent<GUITexture>().pixelInset = local4;
 
-        // The texture is decided by the last touch. When no touches exist, it is not changed.
+        // Shown not pressed unless a touch this frame is on the button.
+        GetComponent<GUITexture>().texture = FireNot;
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
@@ -63,8 +64,6 @@ public class WChicashoot : MonoBehaviour
                 // exist.
                 GameObject.FindWithTag("WChica").SendMessageUpwards("Checker");
             }
-            else
-                GetComponent<GUITexture>().texture = FireNot;
         }
     }
 }
