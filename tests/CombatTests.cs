@@ -117,6 +117,34 @@ frames 1
             InRoom(string.Format(Attacker, "Freddy", "FreddyApply") + string.Format(Target, "Bonnie", "BonnyHealth", "mySpawnSpot")
                 + "set T Transform.position 0,0,4\nframes 1\nsend A Checker\nframes 1");
             Assert.DoesNotContain(Engine.Lines, l => l.StartsWith("RPC Apply"));
+            InRoom(string.Format(Attacker, "Chica", "ChicaApply") + "set A ChicaApply.shooterID 2\n" + string.Format(Target, "Bonnie", "BonnyHealth", "mySpawnSpot")
+                + "set T Transform.position 0,0,4\nframes 1\nsend A Checker\nframes 1");
+            Assert.DoesNotContain(Engine.Lines, l => l.StartsWith("RPC Apply"));
+        }
+
+        // A touch attack button at 200,150, 200 by 150 on the 800x600 screen; {0} its script.
+        const string Button = @"
+object Btn
+add Btn GUITexture
+add Btn {0}
+set Btn {0}.FireTexture asset:fire
+set Btn {0}.FireNot asset:idle
+set Btn {0}.posx 2
+set Btn {0}.posy 2
+set Btn {0}.wid 4
+set Btn {0}.heig 4
+";
+
+        [Fact]
+        public void FireButtonLooksPressedOnlyWhileAFingerIsOnIt()
+        {
+            foreach (var (script, tag) in new[] { ("Shoot", "Player"), ("Shoot2", "Player2") })
+            {
+                var p = Play.Start("object P tag " + tag + string.Format(Button, script) + "frames 1\ntouch 250 200\ntouch 700 500\nframes 1");
+                Assert.Equal("fire", Play.Get<GUITexture>("Btn").texture.name);
+                p.Run("touch 700 500 ended\nframes 1\ntouch 250 200 ended\nframes 2");
+                Assert.Equal("idle", Play.Get<GUITexture>("Btn").texture.name);
+            }
         }
 
         [Fact]
