@@ -82,7 +82,7 @@ frames 1
             Assert.Equal(50, Play.Get<BonnyHealth>("T").bonnyhealth);
 
             p.Run("seconds 1\nframes 1\nsend A Checker\nframes 1");
-            Assert.True(Play.Logged("PlayOneShot scream on T"));
+            Assert.True(Play.Logged("PlayClipAtPoint scream"));
             Assert.True(Play.Logged("PhotonNetwork.Instantiate DEADBON"));
             Assert.True(Play.Logged("PhotonNetwork.Destroy T"));
             Assert.True(Play.Get<plus>("Plus").enabled);
@@ -173,6 +173,68 @@ frames 1
             Assert.True(Play.Logged("PhotonNetwork.Destroy Guard(Clone)"));
             Assert.True(Play.Get<Transform>("Standby").gameObject.activeSelf);
             Assert.Equal(3f, Play.Get<NetworkManager>("NM").respawnTimer);
+        }
+
+        [Fact]
+        public void ASecondHitOnTheDeadScoresAndDiesNoMore()
+        {
+            playerint.score = 0;
+            var p = InRoom(Scores + @"
+object Killer tag Player
+object KPlus in Killer
+add KPlus plus disabled
+set KPlus plus.hitCrosshairTexture asset:plus
+object DEAD
+prefab DEAD
+object CHICADEAD
+prefab CHICADEAD
+object GFDEAD
+prefab GFDEAD
+object GF2DEAD
+prefab GF2DEAD
+object G tag Player
+add G PhotonView
+add G OnlineHealth
+set G OnlineHealth.Spot @G
+object Ch tag Chica
+add Ch PhotonView
+add Ch ChicaHealth
+set Ch ChicaHealth.chicaspot @Ch
+object GF tag Freddy
+add GF PhotonView
+add GF GFHealth
+set GF GFHealth.FreddySpot @GF
+object Gold tag GFreddy2
+add Gold PhotonView
+add Gold FreddyHealth
+set Gold FreddyHealth.FreddySpot @Gold
+set Gold FreddyHealth.yell asset:yell
+frames 1
+");
+            foreach (var (name, rpc) in new[] { ("G", "ApplyDamage"), ("Ch", "ApplyChicaDamage"), ("GF", "ApplyFreddyDamage"), ("Gold", "ApplyFreddyDamage") })
+                for (int i = 0; i < 2; i++) Play.Get<PhotonView>(name).RPC(rpc, PhotonTargets.All, 100, 4);
+            p.Run("seconds 2.1");
+            var sm = Play.Get<ScoreManager>("ScoreManager");
+            Assert.Equal(3, sm.playerKills);
+            Assert.Equal(1, sm.playerDeaths);
+            Assert.Equal(1, sm.freddyDeaths);
+            Assert.Single(Engine.Lines, l => l == "PhotonNetwork.Instantiate GFDEAD");
+            Assert.Single(Engine.Lines, l => l == "PlayClipAtPoint yell");
+            Assert.Equal(10, playerint.score);
+        }
+
+        [Fact]
+        public void AHitFlashesOnlyTheOwnersScreen()
+        {
+            // Another player's character, {0} its tag, {1} its health script.
+            const string Remote = "object {0} tag {0}\nadd {0} PhotonView\nadd {0} {1}\nset {0} {1}.redWindow asset:red\nremote {0}\n";
+            var p = InRoom(string.Format(Remote, "Foxy", "FoxyHealth") + string.Format(Remote, "Mangle", "MangleHealth")
+                + string.Format(Remote, "BB", "BBHealth") + "frames 1");
+            Play.Get<PhotonView>("Foxy").RPC("ApplyFoxyDamage", PhotonTargets.All, 10, 1);
+            Play.Get<PhotonView>("Mangle").RPC("ApplyMangleDamage", PhotonTargets.All, 10, 1);
+            Play.Get<PhotonView>("BB").RPC("ApplyBBDamage", PhotonTargets.All, 10, 1);
+            p.Run("frames 1");
+            Assert.DoesNotContain(GUI.LastFrame, c => c.texture == "red");
         }
 
         // A spawned character owned here with its shop {0}, power-ups {1}, attack {2}, health {3};

@@ -12,8 +12,9 @@ public class BBHealth : Photon.MonoBehaviour
 	[RPC]
 	void ApplyBBDamage(int damage, int shooterID)
 	{
+		if (bbhealth <= 0) return;
 		bbhealth -= damage;
-		hitEffectTime = 1f;
+		if (photonView.isMine) hitEffectTime = 1f;
 		if (bbhealth <=0){
 			if (shooterID == 1){
 				GameObject.Find("Score").SendMessage("FreddyScore");
@@ -74,7 +75,7 @@ public class BBHealth : Photon.MonoBehaviour
 	{
 		if (photonView.isMine && gameObject.tag == ("BB"))
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(scream);
+			AudioSource.PlayClipAtPoint(scream, transform.position);
 			PhotonNetwork.Instantiate("DEADBB", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
 			PhotonNetwork.Destroy(gameObject);
 		}
@@ -82,7 +83,7 @@ public class BBHealth : Photon.MonoBehaviour
 	void OnGUI()
 	{
 		if (gameObject.tag == ("BB")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );

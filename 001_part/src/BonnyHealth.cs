@@ -12,8 +12,9 @@ public class BonnyHealth : Photon.MonoBehaviour
 	[RPC]
 	void ApplyBonnieDamage(int damage, int shooterID)
 	{
+		if (bonnyhealth <= 0) return;
 		bonnyhealth -= damage;
-		hitEffectTime = 1f;
+		if (photonView.isMine) hitEffectTime = 1f;
 		if (bonnyhealth <=0){
 			if (shooterID == 1){
 				GameObject.Find("Score").SendMessage("FreddyScore");
@@ -77,7 +78,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("Bonnie"))
 		{
 			GameObject.Find("Score").SendMessage("BonnieDeath");
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(scream);
+			AudioSource.PlayClipAtPoint(scream, transform.position);
 			PhotonNetwork.Instantiate("DEADBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
 			PhotonNetwork.Destroy(gameObject);
 		}
@@ -87,7 +88,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 	{
 		if (photonView.isMine && gameObject.tag == ("TBonnie"))
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(scream);
+			AudioSource.PlayClipAtPoint(scream, transform.position);
 			GameObject deadtb = PhotonNetwork.Instantiate("DEADTBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
 			((Camera)deadtb.GetComponentInChildren(typeof(Camera))).enabled = true;
 			PhotonNetwork.Destroy(gameObject);
@@ -97,7 +98,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 	{
 		if (photonView.isMine && gameObject.tag == ("WBonnie"))
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(scream);
+			AudioSource.PlayClipAtPoint(scream, transform.position);
 			GameObject deadtb = PhotonNetwork.Instantiate("DEADWBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
 			((Camera)deadtb.GetComponentInChildren(typeof(Camera))).enabled = true;
 			PhotonNetwork.Destroy(gameObject);
@@ -106,19 +107,19 @@ public class BonnyHealth : Photon.MonoBehaviour
 	void OnGUI()
 	{
 		if (gameObject.tag == ("Bonnie")){
-			hitEffectTime -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 			if( hitEffectTime <= 0 ) return;
 			// Flash the screen while the hit effect lasts
 			GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("TBonnie")){
-			hitEffectTime -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 			if( hitEffectTime <= 0 ) return;
 			// Flash the screen while the hit effect lasts
 			GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("WBonnie")){
-			hitEffectTime -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 			if( hitEffectTime <= 0 ) return;
 			// Flash the screen while the hit effect lasts
 			GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );

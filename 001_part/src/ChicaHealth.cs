@@ -12,8 +12,9 @@ public class ChicaHealth : Photon.MonoBehaviour
 	[RPC]
 	void ApplyChicaDamage(int damage, int shooterID)
 	{
+		if (chicahealth <= 0) return;
 		chicahealth -= damage;
-		hitEffectTime = 1f;
+		if (photonView.isMine) hitEffectTime = 1f;
 		if (chicahealth <=0){
 			if (shooterID == 5){
 				GameObject.Find("Score").SendMessage("BonnieScore");
@@ -104,19 +105,19 @@ public class ChicaHealth : Photon.MonoBehaviour
 	void OnGUI()
 	{
 		if (gameObject.tag == ("Chica")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("TChica")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("WChica")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );

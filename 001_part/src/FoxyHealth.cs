@@ -12,8 +12,9 @@ public class FoxyHealth : Photon.MonoBehaviour
 	[RPC]
 	void ApplyFoxyDamage(int damage, int shooterID)
 	{
+		if (foxhealth <= 0) return;
 		foxhealth -= damage;
-		hitEffectTime = 1f;
+		if (photonView.isMine) hitEffectTime = 1f;
 		if (foxhealth <=0){
 			if (shooterID == 1){
 				GameObject.Find("Score").SendMessage("FreddyScore");
@@ -92,13 +93,13 @@ public class FoxyHealth : Photon.MonoBehaviour
 	void OnGUI()
 	{
 		if (gameObject.tag == ("Foxy")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("WFox")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );

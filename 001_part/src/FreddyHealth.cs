@@ -13,8 +13,9 @@ public class FreddyHealth : Photon.MonoBehaviour
 	[RPC]
 	void ApplyFreddyDamage(int damage, int shooterID)
 	{
+		if (freddyhealth <= 0) return;
 		freddyhealth -= damage;
-		hitEffectTime = 1f;
+		if (photonView.isMine) hitEffectTime = 1f;
 		if (freddyhealth <=0){
 			if (shooterID == 5){
 				GameObject.Find("Score").SendMessage("BonnieScore");
@@ -104,7 +105,7 @@ public class FreddyHealth : Photon.MonoBehaviour
 		{
 			
 			GameObject gf1 = PhotonNetwork.Instantiate("GFDEAD", FreddySpot.transform.position, FreddySpot.transform.rotation, 0);
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).PlayOneShot(yell);
+			AudioSource.PlayClipAtPoint(yell, transform.position);
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
@@ -114,7 +115,7 @@ public class FreddyHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("GFreddy2"))
 		{
 			GameObject gf2 = PhotonNetwork.Instantiate("GF2DEAD", FreddySpot.transform.position, FreddySpot.transform.rotation, 0);
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).PlayOneShot(yell);
+			AudioSource.PlayClipAtPoint(yell, transform.position);
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
@@ -123,7 +124,7 @@ public class FreddyHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("SFreddy"))
 		{	
 			GameObject fsdead = PhotonNetwork.Instantiate("DEADSFREDDY", FreddySpot.transform.position, FreddySpot.transform.rotation, 0);
-			((AudioSource)gameObject.GetComponent(typeof(AudioSource))).PlayOneShot(yell);
+			AudioSource.PlayClipAtPoint(yell, transform.position);
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
@@ -131,31 +132,31 @@ public class FreddyHealth : Photon.MonoBehaviour
 	void OnGUI()
 	{
 		if (gameObject.tag == ("Freddy")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("TFreddy")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("GFreddy")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("GFreddy2")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );
 		}
 		if (gameObject.tag == ("SFreddy")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );

@@ -12,8 +12,9 @@ public class GFHealth : Photon.MonoBehaviour
 	[RPC]
 	void ApplyFreddyDamage(int damage, int shooterID)
 	{
+		if (gfhealth <= 0) return;
 		gfhealth -= damage;
-		hitEffectTime = 1f;
+		if (photonView.isMine) hitEffectTime = 1f;
 		if (gfhealth <=0){
 			if (shooterID == 2){
 				GameObject.Find("Score").SendMessage("ChicaScore");
@@ -75,7 +76,7 @@ public class GFHealth : Photon.MonoBehaviour
 	void OnGUI()
 	{
 		if (gameObject.tag == ("Freddy")){
-		hitEffectTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) hitEffectTime -= Time.deltaTime;
 		if( hitEffectTime <= 0 ) return;
 		// Flash the screen while the hit effect lasts
 		GUI.DrawTexture( new Rect(0,0,Screen.width, Screen.height), redWindow );

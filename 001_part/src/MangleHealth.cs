@@ -10,8 +10,9 @@ public class MangleHealth : Photon.MonoBehaviour {
 	[RPC]
 	public void ApplyMangleDamage (int damage, int shooterID) 
 	{
+		if(manglehealth <= 0) return;
 		manglehealth -= damage;
-		hitEffectTime=1;
+		if(photonView.isMine) hitEffectTime=1;
 		if(manglehealth <= 0) 
 		{
 			if(shooterID == 1)
@@ -73,13 +74,13 @@ public class MangleHealth : Photon.MonoBehaviour {
 	{
 		if(gameObject.tag == "Mangle") 
 		{
-			hitEffectTime-= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) hitEffectTime-= Time.deltaTime;
 			if(! (hitEffectTime <= 0))
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),redWindow);
 		}
 		if(gameObject.tag == "OMangle") 
 		{
-			hitEffectTime-= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) hitEffectTime-= Time.deltaTime;
 			if(! (hitEffectTime <= 0))
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),redWindow);
 		}

@@ -14,8 +14,9 @@ public class MarionetteHealth : Photon.MonoBehaviour {
 	[RPC]
 	public void ApplyMarionetteDamage (int damage, int shooterID) 
 	{
+		if(marionettehealth <= 0) return;
 		marionettehealth -= damage;
-		hitEffectTime=1;
+		if(photonView.isMine) hitEffectTime=1;
 		if(marionettehealth <= 0) 
 		{
 			if(shooterID == 1)
@@ -64,7 +65,7 @@ public class MarionetteHealth : Photon.MonoBehaviour {
 		{
 			if(gameObject.tag == "Marionette") 
 			{
-				((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(scream);
+				AudioSource.PlayClipAtPoint(scream, transform.position);
 				var a = PhotonNetwork.Instantiate("DEADMARIONETTE", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
 				a.GetComponentInChildren<Camera>().enabled = true;
 				PhotonNetwork.Destroy(gameObject);
@@ -75,7 +76,7 @@ public class MarionetteHealth : Photon.MonoBehaviour {
 	{
 		if(gameObject.tag == "Marionette") 
 		{
-			hitEffectTime-= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) hitEffectTime-= Time.deltaTime;
 			if(! (hitEffectTime <= 0))
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),redWindow);
 		}

@@ -13,8 +13,9 @@ public class OnlineHealth : Photon.MonoBehaviour {
 
 	[RPC]
 	public void ApplyDamage (int damage, int shooterID) {
+		if(health <= 0) return;
 		health -= damage;
-		hitEffectTime=1;
+		if(photonView.isMine) hitEffectTime=1;
 		if(health <= 0) {
 			if(shooterID == 5)
 				GameObject.Find("Score").SendMessage("BonnieScore");
@@ -59,14 +60,12 @@ public class OnlineHealth : Photon.MonoBehaviour {
 		if(photonView.isMine) {
 			if(gameObject.tag == "Player") {
 				GameObject.Find("Score").SendMessage("PlayerDeath");
-				((AudioSource)GetComponent(typeof(AudioSource))).clip = scream;
-				((AudioSource)GetComponent(typeof(AudioSource))).Play();
+				AudioSource.PlayClipAtPoint(scream, transform.position);
 				PhotonNetwork.Instantiate("DEAD", Spot.transform.position, Spot.transform.rotation, 0);
 				PhotonNetwork.Destroy(gameObject);
 			}
 			if(gameObject.tag == "Player2") {
-				((AudioSource)GetComponent(typeof(AudioSource))).clip = scream;
-				((AudioSource)GetComponent(typeof(AudioSource))).Play();
+				AudioSource.PlayClipAtPoint(scream, transform.position);
 				PhotonNetwork.Instantiate("DEAD2", Spot.transform.position, Spot.transform.rotation, 0);
 				PhotonNetwork.Destroy(gameObject);
 			}
@@ -75,12 +74,12 @@ public class OnlineHealth : Photon.MonoBehaviour {
 	
 	public void OnGUI () {
 		if(gameObject.tag == "Player") {
-			hitEffectTime-= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) hitEffectTime-= Time.deltaTime;
 			if(! (hitEffectTime <= 0))
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),redWindow);
 		}
 		if(gameObject.tag == "Player2") {
-			hitEffectTime-= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint) hitEffectTime-= Time.deltaTime;
 			if(! (hitEffectTime <= 0))
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),redWindow);
 		}
