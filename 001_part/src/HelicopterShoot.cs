@@ -47,6 +47,7 @@ public class HelicopterShoot : MonoBehaviour
 		GetComponent<GUITexture>().pixelInset = poy2;
 		// Each frame a touch is on the button calls Checker upward from the Weapon-tagged object,
 		// which must exist; the fire rate is limited there.
+		GetComponent<GUITexture>().texture = FireNot;
 		for (i = 0; i < Input.touchCount; i++)
 		{
 			touch = Input.GetTouch(i);
@@ -55,10 +56,6 @@ public class HelicopterShoot : MonoBehaviour
 				touchCount++;
 				GetComponent<GUITexture>().texture = FireTexture;
 				GameObject.FindWithTag("Weapon").SendMessageUpwards("Checker");
-			}
-			else
-			{
-				GetComponent<GUITexture>().texture = FireNot;
 			}
 		}
 	}
