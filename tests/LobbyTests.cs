@@ -124,9 +124,11 @@ frames 1
         [Fact]
         public void LeaveReleasesWhileInTheRoomThenReloads()
         {
-            var lines = Play.Run(Lobby + "type Tester\nclick bonnie\nframes 1\nclick Leave\nframes 2");
+            // Another player holds Freddy; leaving releases only this player's Bonnie.
+            var lines = Play.Run(Lobby + "send Lobby FreddyHere\ntype Tester\nclick bonnie\nframes 1\nclick Leave\nframes 2");
             int release = lines.IndexOf("RPC BonnieLeft AllBuffered"), left = lines.IndexOf("PhotonNetwork left room room1");
             Assert.True(release >= 0 && release < left);
+            Assert.DoesNotContain("RPC FreddyLeft AllBuffered", lines);
             Assert.DoesNotContain(lines, l => l.Contains("refused"));
             Assert.True(Play.Logged("LoadLevel multiplayer"));
             Assert.Equal("Tester", PlayerPrefs.GetString("Username"));

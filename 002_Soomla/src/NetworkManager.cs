@@ -301,6 +301,7 @@ void SpawnMyPlayer() {
 			
 			
 			hasPickedTeam = true;
+			teamID = 1;
 
         // The flag RPC goes out before the network instantiate, and AllBuffered replays it to
         // clients who join later, so they also see this character as taken.
@@ -327,6 +328,7 @@ void SpawnMyPlayer() {
 			standbyCamera.GetComponent<AudioSource>().PlayOneShot(errorsound);
 			return;}
 			hasPickedTeam = true;
+			teamID = 2;
 
         GetComponent<PhotonView>().RPC("FreddyHere", PhotonTargets.AllBuffered);
         AddChatMessage("Spawning player: " + PhotonNetwork.player.name);
@@ -347,6 +349,7 @@ void SpawnMyPlayer() {
 			standbyCamera.GetComponent<AudioSource>().PlayOneShot(errorsound);
 			return;}
 			hasPickedTeam = true;
+			teamID = 4;
 
         GetComponent<PhotonView>().RPC("BonnieHere", PhotonTargets.AllBuffered);
         AddChatMessage("Spawning player: " + PhotonNetwork.player.name);
@@ -367,6 +370,7 @@ void SpawnMyPlayer() {
 			standbyCamera.GetComponent<AudioSource>().PlayOneShot(errorsound);
 			return;}
 			hasPickedTeam = true;
+			teamID = 3;
 
         GetComponent<PhotonView>().RPC("ChicaHere", PhotonTargets.AllBuffered);
         AddChatMessage("Spawning player: " + PhotonNetwork.player.name);
@@ -389,6 +393,7 @@ void SpawnMyPlayer() {
 			standbyCamera.GetComponent<AudioSource>().PlayOneShot(errorsound);
 			return;}
 			hasPickedTeam = true;
+			teamID = 5;
 
         GetComponent<PhotonView>().RPC("FoxyHere", PhotonTargets.AllBuffered);
         AddChatMessage("Spawning player: " + PhotonNetwork.player.name);
@@ -411,6 +416,7 @@ void SpawnMyPlayer() {
 			standbyCamera.GetComponent<AudioSource>().PlayOneShot(errorsound);
 			return;}
 			hasPickedTeam = true;
+			teamID = 6;
 
         GetComponent<PhotonView>().RPC("GFHere", PhotonTargets.AllBuffered);
         AddChatMessage("Spawning player: " + PhotonNetwork.player.name);
@@ -429,36 +435,36 @@ void SpawnMyPlayer() {
 
 
 	/// <summary>
-	/// Each character this client sees as taken gets a buffered "Left" RPC while still in the room,
+	/// The character this client picked (teamID) gets a buffered "Left" RPC while still in the room,
 	/// then the room is left; OnLeftRoom reloads the multiplayer scene.
 	/// </summary>
 	void Leave()
 	{
-		if (thereisaP == true)
+		if (teamID == 1)
 		{
 			GetComponent<PhotonView>().RPC("PlayerLeft", PhotonTargets.AllBuffered);
 		}
 		
-		if(thereisaFreddy == true)
+		if(teamID == 2)
 		{
 			GetComponent<PhotonView>().RPC("FreddyLeft", PhotonTargets.AllBuffered);
 		}
 		
-		if(thereisaChica == true)
+		if(teamID == 3)
 		{
 			GetComponent<PhotonView>().RPC("ChicaLeft", PhotonTargets.AllBuffered);
 		}
 		
-		if(thereisaBonnie == true)
+		if(teamID == 4)
 		{
 			GetComponent<PhotonView>().RPC("BonnieLeft", PhotonTargets.AllBuffered);
 		}
 		
-		if(thereisaFoxy == true)
+		if(teamID == 5)
 		{
 			GetComponent<PhotonView>().RPC("FoxyLeft", PhotonTargets.AllBuffered);
 		}
-		if(thereisaGF == true)
+		if(teamID == 6)
 		{
 			GetComponent<PhotonView>().RPC("GFLeft", PhotonTargets.AllBuffered);
 		}
