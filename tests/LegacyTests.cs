@@ -131,8 +131,10 @@ frames 3
             var p = Play.Start(Server + "click Spawn\nframes 1\nrpc Survivor NetworkPlayerDamage 40 player:0 Bonnie\nframes 1");
             Assert.Contains(GUI.LastFrame, c => c.text == "60");
             Assert.True(GUI.color.a > 1.9f);
-            p.Run("rpc Survivor NetworkPlayerDamage 60 player:0 Bonnie\nframes 1");
+            // A hit while he lies dead credits no second kill.
+            p.Run("rpc Survivor NetworkPlayerDamage 60 player:0 Bonnie\nframes 1\nrpc Survivor NetworkPlayerDamage 10 player:0 Bonnie\nframes 1");
             Assert.Equal(100, Play.Get<ScoreManager>("ScoreManager").score);
+            Assert.Equal(1, Count("RPC killedme to player 0"));
             Assert.StartsWith("Bonnie killed Freddy", Chat());
             Assert.True(Play.Logged("Instantiate Corpse -> Corpse(Clone)"));
             Assert.True(Play.Logged("Network.Instantiate NetCorpse"));

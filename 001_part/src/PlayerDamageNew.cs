@@ -60,7 +60,7 @@ public class PlayerDamageNew : MonoBehaviour
 	
 	public virtual void PlayerDamage (int damage)
 	{	
-		if (!(hitPoints >= 0))
+		if (!(hitPoints > 0))
 			return;
 		
 		hitPoints -= damage;
@@ -146,7 +146,7 @@ public class PlayerDamageNew : MonoBehaviour
 	[RPC]
 	public virtual void NetworkPlayerDamage (int damage, NetworkPlayer killer, string killername)
 	{
-		if (!(hitPoints >= 0))
+		if (!(hitPoints > 0))
 			return;
 		
 		hitPoints -= damage;
