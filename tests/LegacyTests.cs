@@ -149,7 +149,7 @@ frames 3
         public void RemoteCopyDiesWithoutCorpseOrCreditHere()
         {
             // Medic heals no further than the start, so the 100 damage kills.
-            Play.Run(Server + "click Spawn\nframes 1\nremote Survivor\nsend Survivor Medic 50\nrpc Survivor NetworkPlayerDamage 100 player:1 Bonnie\nframes 1");
+            Play.Run(Server + "click Spawn\nframes 2\nremote Survivor\nsend Survivor Medic 50\nrpc Survivor NetworkPlayerDamage 100 player:1 Bonnie\nframes 1");
             Assert.True(Play.Logged("RPC killedme to player 1 (not here)"));
             Assert.Equal(0, Play.Get<ScoreManager>("ScoreManager").score);
             Assert.False(Play.Logged("Network.Instantiate NetCorpse"));
