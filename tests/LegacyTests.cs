@@ -216,7 +216,8 @@ add XTracker DestroyGameObject
         {
             const string sync = "object P\nadd P NetworkView\nadd P PositionUpdate\nobject M\nadd M NetworkView\nadd M MovementUpdate\n"
                 + "object RP\nadd RP NetworkView\nadd RP PositionUpdate\nobject RM\nadd RM NetworkView\nadd RM MovementUpdate\nremote RP\nremote RM\nframes 2\n";
-            const string sent = "RPC updateMovement OthersBuffered (to the others: none here)";
+            // Only the starting pose is buffered for later joiners; the moves are not.
+            const string sent = "RPC updateMovement Others (to the others: none here)", buffered = "RPC updateMovement OthersBuffered (to the others: none here)";
             var p = Play.Start(sync);
             Assert.False(Play.Get<PositionUpdate>("RP").enabled || Play.Get<MovementUpdate>("RM").enabled);
             int start = Count(sent);
@@ -224,6 +225,11 @@ add XTracker DestroyGameObject
             Assert.Equal(start, Count(sent));
             p.Run("set P Transform.position 0.1,0,0\nset M Transform.rotation 0,1.5,0\nframes 1");
             Assert.Equal(start + 2, Count(sent));
+            Assert.Equal(2, Count(buffered));
+            // The remote copy takes the pose it is sent.
+            Play.Get<NetworkView>("RP").RPC("updateMovement", RPCMode.All, new Vector3(2, 0, 1), Quaternion.Euler(0, 90, 0));
+            Assert.Equal(new Vector3(2, 0, 1), Play.Get<Transform>("RP").position);
+            Assert.Equal(90f, Play.Get<Transform>("RP").eulerAngles.y, 1);
         }
     }
 }

@@ -30,16 +30,16 @@ public class PositionUpdate : MonoBehaviour
 	
 	public virtual void  Update (){
 		// Sends after moving 0.1 units or turning 1 degree since the last send. A change in both
-		// sends twice in one frame.
+		// sends twice in one frame. Unbuffered: only the starting pose is kept for later joiners.
 		if(Vector3.Distance(myTransform.position, lastPosition) >= .1f)
 		{
 			lastPosition = myTransform.position;
-			GetComponent<NetworkView>().RPC("updateMovement", RPCMode.OthersBuffered, myTransform.position, myTransform.rotation);
+			GetComponent<NetworkView>().RPC("updateMovement", RPCMode.Others, myTransform.position, myTransform.rotation);
 		}
 		if(Quaternion.Angle(myTransform.rotation, lastRotation) >= 1)
 		{
 			lastRotation = myTransform.rotation;
-			GetComponent<NetworkView>().RPC("updateMovement", RPCMode.OthersBuffered, myTransform.position, myTransform.rotation);
+			GetComponent<NetworkView>().RPC("updateMovement", RPCMode.Others, myTransform.position, myTransform.rotation);
 		}
 	}
 	
@@ -47,8 +47,8 @@ public class PositionUpdate : MonoBehaviour
 	
 	[RPC]
 	public virtual void  updateMovement ( Vector3 newPosition ,   Quaternion newRotation  ){
-		transform.position = Vector3.Lerp(transform.position, newPosition, Time.deltaTime * Time.deltaTime);
-		transform.rotation = Quaternion.Lerp(transform.rotation, newRotation, Time.deltaTime * Time.deltaTime);
+		transform.position = newPosition;
+		transform.rotation = newRotation;
 	}
 	#endregion
 	

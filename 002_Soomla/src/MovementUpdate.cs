@@ -22,15 +22,16 @@ public class MovementUpdate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Sends after 0.1 units of movement or 1 degree of turn since the last send.
+		// Sends after 0.1 units of movement or 1 degree of turn since the last send, unbuffered:
+		// later joiners get only the starting pose.
 		if(Vector3.Distance (myTransform.position, lastPosition) >= 0.1) {
 			lastPosition = myTransform.position;
-			GetComponent<NetworkView>().RPC ("updateMovement",RPCMode.OthersBuffered, myTransform.position, myTransform.rotation);
+			GetComponent<NetworkView>().RPC ("updateMovement",RPCMode.Others, myTransform.position, myTransform.rotation);
 		}
 		
 		if(Quaternion.Angle (myTransform.rotation, lastRotation) >= 1.0f) {
 			lastRotation = myTransform.rotation;
-			GetComponent<NetworkView>().RPC ("updateMovement",RPCMode.OthersBuffered, myTransform.position, myTransform.rotation);
+			GetComponent<NetworkView>().RPC ("updateMovement",RPCMode.Others, myTransform.position, myTransform.rotation);
 		}
 	}
 
