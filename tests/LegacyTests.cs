@@ -123,6 +123,9 @@ frames 3
             var lines = GUI.LastFrame.Where(c => c.kind == "Label").Select(c => c.text).ToList();
             Assert.Equal(50, lines.Count);
             Assert.Equal("l2", lines[0]);
+            // The view scrolls to the end of its content, which holds the last line.
+            var scroll = (Vector2)typeof(SimpleChat).GetField("scrollPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Play.Get<SimpleChat>("Box"));
+            Assert.True(GUI.LastFrame.Last(c => c.kind == "Label").rect.yMax <= scroll.y);
         }
 
         [Fact]

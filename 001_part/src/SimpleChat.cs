@@ -94,7 +94,7 @@ public class SimpleChat : MonoBehaviour
 				float[] storedHeights = heights;
 				index = ( current = index ) + 1;
 				storedHeights[current] = h;
-				heightDiff += h + ((float)5);
+				heightDiff += h + ((float)10);
 			}
 			float areaHeight = heightDiff;
 			// When the number of entries changes, the scroll jumps to the full content height so
