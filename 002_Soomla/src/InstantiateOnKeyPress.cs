@@ -15,7 +15,7 @@ public class InstantiateOnKeyPress : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Refreshed every frame, so V removes the Enemy-tagged objects present at the press.
+		// Refreshed every frame, so V removes the Enemy-tagged objects present at the press, on all peers.
 		Spawned = GameObject.FindGameObjectsWithTag ("Enemy");
 
 		if (Input.GetKeyDown (KeyCode.G)) {
@@ -30,7 +30,7 @@ public class InstantiateOnKeyPress : MonoBehaviour {
 		}
 		if (Input.GetKeyDown (KeyCode.V)) {
 			foreach (GameObject go in Spawned) {
-				Destroy (go);
+				Network.Destroy (go);
 			}
 		}
 		
