@@ -44,9 +44,8 @@ public class PlayerController : Photon.MonoBehaviour
 			rotation = rotateTouchPad.position;
 		
 		
-			// Yaw uses the raw pad value; only the pitch below is scaled by rotationSpeed and
-			// deltaTime.
-			thisTransform.Rotate(0, rotation.x, 0, Space.World);
+			// Yaw, like the pitch below, is scaled by rotationSpeed and deltaTime.
+			thisTransform.Rotate(0, rotation.x * rotationSpeed.x * Time.deltaTime, 0, Space.World);
 		
 		
 		rotation.x *= rotationSpeed.x;

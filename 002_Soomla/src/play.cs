@@ -5,11 +5,12 @@ public class play : Photon.MonoBehaviour {
 	public AudioClip clip;
 
 	/// <summary>
-	/// The RPC targets all clients, including this one, so the clip plays everywhere when this
-	/// object starts.
+	/// The owner's copy sends the RPC to all clients, including this one, so the clip plays once
+	/// everywhere when this object starts.
 	/// </summary>
 	void Start () {
-		photonView.RPC ("PlaySound", PhotonTargets.All);
+		if (photonView.isMine)
+			photonView.RPC ("PlaySound", PhotonTargets.All);
 		
 	}
 	
