@@ -220,8 +220,8 @@ public class Masterserverlist : MonoBehaviour
                 GUILayout.BeginHorizontal("Box");
                 {
                     GUILayout.Label(hostData.gameName);
-                    // Shows the locally selected map, not the map the listed host registered.
-                    GUILayout.Label(curmap);
+                    // The map the listed host registered as its comment.
+                    GUILayout.Label(hostData.comment);
                     if (GUILayout.Button("Connect", Buttonzs))
                     {
                         Network.Connect(hostData);
