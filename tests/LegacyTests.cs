@@ -123,6 +123,9 @@ frames 3
             var lines = GUI.LastFrame.Where(c => c.kind == "Label").Select(c => c.text).ToList();
             Assert.Equal(50, lines.Count);
             Assert.Equal("l2", lines[0]);
+            // The view scrolls to the end of its content, which holds the last line.
+            var scroll = (Vector2)typeof(SimpleChat).GetField("scrollPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Play.Get<SimpleChat>("Box"));
+            Assert.True(GUI.LastFrame.Last(c => c.kind == "Label").rect.yMax <= scroll.y);
         }
 
         [Fact]
@@ -131,8 +134,10 @@ frames 3
             var p = Play.Start(Server + "click Spawn\nframes 1\nrpc Survivor NetworkPlayerDamage 40 player:0 Bonnie\nframes 1");
             Assert.Contains(GUI.LastFrame, c => c.text == "60");
             Assert.True(GUI.color.a > 1.9f);
-            p.Run("rpc Survivor NetworkPlayerDamage 60 player:0 Bonnie\nframes 1");
+            // A hit while he lies dead credits no second kill.
+            p.Run("rpc Survivor NetworkPlayerDamage 60 player:0 Bonnie\nframes 1\nrpc Survivor NetworkPlayerDamage 10 player:0 Bonnie\nframes 1");
             Assert.Equal(100, Play.Get<ScoreManager>("ScoreManager").score);
+            Assert.Equal(1, Count("RPC killedme to player 0"));
             Assert.StartsWith("Bonnie killed Freddy", Chat());
             Assert.True(Play.Logged("Instantiate Corpse -> Corpse(Clone)"));
             Assert.True(Play.Logged("Network.Instantiate NetCorpse"));
@@ -147,7 +152,7 @@ frames 3
         public void RemoteCopyDiesWithoutCorpseOrCreditHere()
         {
             // Medic heals no further than the start, so the 100 damage kills.
-            Play.Run(Server + "click Spawn\nframes 1\nremote Survivor\nsend Survivor Medic 50\nrpc Survivor NetworkPlayerDamage 100 player:1 Bonnie\nframes 1");
+            Play.Run(Server + "click Spawn\nframes 2\nremote Survivor\nsend Survivor Medic 50\nrpc Survivor NetworkPlayerDamage 100 player:1 Bonnie\nframes 1");
             Assert.True(Play.Logged("RPC killedme to player 1 (not here)"));
             Assert.Equal(0, Play.Get<ScoreManager>("ScoreManager").score);
             Assert.False(Play.Logged("Network.Instantiate NetCorpse"));
@@ -214,7 +219,8 @@ add XTracker DestroyGameObject
         {
             const string sync = "object P\nadd P NetworkView\nadd P PositionUpdate\nobject M\nadd M NetworkView\nadd M MovementUpdate\n"
                 + "object RP\nadd RP NetworkView\nadd RP PositionUpdate\nobject RM\nadd RM NetworkView\nadd RM MovementUpdate\nremote RP\nremote RM\nframes 2\n";
-            const string sent = "RPC updateMovement OthersBuffered (to the others: none here)";
+            // Only the starting pose is buffered for later joiners; the moves are not.
+            const string sent = "RPC updateMovement Others (to the others: none here)", buffered = "RPC updateMovement OthersBuffered (to the others: none here)";
             var p = Play.Start(sync);
             Assert.False(Play.Get<PositionUpdate>("RP").enabled || Play.Get<MovementUpdate>("RM").enabled);
             int start = Count(sent);
@@ -222,6 +228,11 @@ add XTracker DestroyGameObject
             Assert.Equal(start, Count(sent));
             p.Run("set P Transform.position 0.1,0,0\nset M Transform.rotation 0,1.5,0\nframes 1");
             Assert.Equal(start + 2, Count(sent));
+            Assert.Equal(2, Count(buffered));
+            // The remote copy takes the pose it is sent.
+            Play.Get<NetworkView>("RP").RPC("updateMovement", RPCMode.All, new Vector3(2, 0, 1), Quaternion.Euler(0, 90, 0));
+            Assert.Equal(new Vector3(2, 0, 1), Play.Get<Transform>("RP").position);
+            Assert.Equal(90f, Play.Get<Transform>("RP").eulerAngles.y, 1);
         }
     }
 }
