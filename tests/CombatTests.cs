@@ -27,6 +27,17 @@ object HUD in Canvas
 add Canvas Disablethis
 set Canvas Disablethis.canv @HUD
 ";
+        // A Player-tagged killer with its plus marker, and the guard's and Chica's corpses.
+        const string Corpses = @"
+object Killer tag Player
+object KPlus in Killer
+add KPlus plus disabled
+set KPlus plus.hitCrosshairTexture asset:plus
+object DEAD
+prefab DEAD
+object CHICADEAD
+prefab CHICADEAD
+";
         // An attacker with its hit marker, swing and the plus marker Score shows; {0} tag, {1} attack script.
         const string Attacker = @"
 object A tag {0}
@@ -151,15 +162,7 @@ set Btn {0}.heig 4
         public void GuardDiesIntoItsCorpseAndHealthStartsTheRespawn()
         {
             playerint.score = 0;
-            var p = InRoom(Scores + @"
-object Killer tag Player
-object KPlus in Killer
-add KPlus plus disabled
-set KPlus plus.hitCrosshairTexture asset:plus
-object DEAD
-prefab DEAD
-object CHICADEAD
-prefab CHICADEAD
+            var p = InRoom(Scores + Corpses + @"
 object G tag Player
 add G PhotonView
 add G AudioSource
@@ -207,15 +210,7 @@ frames 1
         public void ASecondHitOnTheDeadScoresAndDiesNoMore()
         {
             playerint.score = 0;
-            var p = InRoom(Scores + @"
-object Killer tag Player
-object KPlus in Killer
-add KPlus plus disabled
-set KPlus plus.hitCrosshairTexture asset:plus
-object DEAD
-prefab DEAD
-object CHICADEAD
-prefab CHICADEAD
+            var p = InRoom(Scores + Corpses + @"
 object GFDEAD
 prefab GFDEAD
 object GF2DEAD

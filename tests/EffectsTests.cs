@@ -76,12 +76,19 @@ frames 1
             Assert.Equal(5, Play.Get<EnemyHealth>("Enemy").health);
         }
 
+        /// <summary>A playing Music of three 5-second tracks, and the set lines in extra.</summary>
+        static Player.Runner Tracks(string extra)
+        {
+            var p = Play.Start("object M\nadd M AudioSource\nadd M Music\nset M Music.Musics asset:one,asset:two,asset:three\n"
+                + "set M Music.MusicP @M:AudioSource\nset M Music.Play true" + extra);
+            foreach (AudioClip c in Play.Get<Music>("M").Musics) c.length = 5f;
+            return p;
+        }
+
         [Fact]
         public void MusicShowsEachNameForItsTimeAndAdvancesAtTheEndAndOnItsButton()
         {
-            var p = Play.Start("object M\nadd M AudioSource\nadd M Music\nset M Music.Musics asset:one,asset:two,asset:three\n"
-                + "set M Music.MusicP @M:AudioSource\nset M Music.Play true");
-            foreach (AudioClip c in Play.Get<Music>("M").Musics) c.length = 5f;
+            var p = Tracks("");
             p.Run("seconds 1");
             Assert.Contains(GUI.LastFrame, c => c.kind == "Box" && c.text == "two");
             p.Run("seconds 3");
@@ -96,9 +103,7 @@ frames 1
         [Fact]
         public void RandomMusicPicksAnyTrackAndNotOnlyTheNext()
         {
-            var p = Play.Start("object M\nadd M AudioSource\nadd M Music\nset M Music.Musics asset:one,asset:two,asset:three\n"
-                + "set M Music.MusicP @M:AudioSource\nset M Music.Play true\nset M Music.RandomMusic true");
-            foreach (AudioClip c in Play.Get<Music>("M").Musics) c.length = 5f;
+            var p = Tracks("\nset M Music.RandomMusic true");
             p.Run("frames 1");
             bool jumped = false;
             for (int i = 0; i < 20; i++)
