@@ -150,8 +150,6 @@ public class bonnieint : Photon.MonoBehaviour
                     SendMessage("BonnieHealthup");
                     GetComponent<AudioSource>().PlayOneShot(cash);
                     PhotonNetwork.Instantiate("uppy", spot.transform.position, spot.transform.rotation, 0);
-                    // SendMessage does not start a coroutine. Purchase is an IEnumerator, so this
-                    // call does not run its body.
                     SendMessage("Purchase");
                 }
                 if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.2f), "", speedpowerup))

@@ -145,8 +145,6 @@ public class chicaint : Photon.MonoBehaviour
                     SendMessage("ChicaHealthup");
                     GetComponent<AudioSource>().PlayOneShot(cash);
                     PhotonNetwork.Instantiate("uppy", spot.transform.position, spot.transform.rotation, 0);
-                    // Purchase is a coroutine, and SendMessage does not start it, so its body does
-                    // not run from here.
                     SendMessage("Purchase");
                 }
                 if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.45f, Screen.width * 0.15f, Screen.height * 0.2f), "", speedpowerup))
