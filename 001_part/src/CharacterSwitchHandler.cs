@@ -18,23 +18,19 @@ public class CharacterSwitchHandler : MonoBehaviour
 	{
 		// GetComponentInParent checks this GameObject first and then each ancestor, so the nearest
 		// PlayerController2 up the hierarchy is the one enabled.
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		// If no PlayerController2 is found, this line throws and the health, camera and listener
 		// below stay disabled. The same holds for each lookup that follows.
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FreddyHealth));
-		var onTFreddyHealth = (FreddyHealth)component2;
+		var onTFreddyHealth = gameObject.GetComponentInParent<FreddyHealth>();
 		onTFreddyHealth.enabled = true;
 		// GetComponent looks only at this GameObject, so the handler must sit on the same object
 		// as the Camera and AudioListener. The controller and health may sit higher up.
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
 		// Unity expects a single active AudioListener in a scene, and enabling this one does not
 		// switch any other off.
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
@@ -43,17 +39,13 @@ public class CharacterSwitchHandler : MonoBehaviour
 	/// </summary>
 	public virtual void OnTBonnie()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(BonnyHealth));
-		var onTBonnieHealth = (BonnyHealth)component2;
+		var onTBonnieHealth = gameObject.GetComponentInParent<BonnyHealth>();
 		onTBonnieHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
@@ -62,17 +54,13 @@ public class CharacterSwitchHandler : MonoBehaviour
 	/// </summary>
 	public virtual void OnTChica()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(ChicaHealth));
-		var onTChicaHealth = (ChicaHealth)component2;
+		var onTChicaHealth = gameObject.GetComponentInParent<ChicaHealth>();
 		onTChicaHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
@@ -82,17 +70,13 @@ public class CharacterSwitchHandler : MonoBehaviour
 	/// </summary>
 	public virtual void EnableFoxyControl()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FoxyHealth));
-		var onWFoxHealth = (FoxyHealth)component2;
+		var onWFoxHealth = gameObject.GetComponentInParent<FoxyHealth>();
 		onWFoxHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
@@ -101,33 +85,25 @@ public class CharacterSwitchHandler : MonoBehaviour
 	/// </summary>
 	public virtual void OnMangle()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(MangleHealth));
-		var onMangleHealth = (MangleHealth)component2;
+		var onMangleHealth = gameObject.GetComponentInParent<MangleHealth>();
 		onMangleHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void OnOMangle()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(MangleHealth));
-		var onOMangleHealth = (MangleHealth)component2;
+		var onOMangleHealth = gameObject.GetComponentInParent<MangleHealth>();
 		onOMangleHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
@@ -136,17 +112,13 @@ public class CharacterSwitchHandler : MonoBehaviour
 	/// </summary>
 	public virtual void OnMarionette()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(MarionetteHealth));
-		var onMarionetteHealth = (MarionetteHealth)component2;
+		var onMarionetteHealth = gameObject.GetComponentInParent<MarionetteHealth>();
 		onMarionetteHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
@@ -155,145 +127,109 @@ public class CharacterSwitchHandler : MonoBehaviour
 	/// </summary>
 	public virtual void EnableBBControl()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(BBHealth));
-		var onBBHealth = (BBHealth)component2;
+		var onBBHealth = gameObject.GetComponentInParent<BBHealth>();
 		onBBHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void OnWChica()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(ChicaHealth));
-		var onWChicaHealth = (ChicaHealth)component2;
+		var onWChicaHealth = gameObject.GetComponentInParent<ChicaHealth>();
 		onWChicaHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void OnWBonnie()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(BonnyHealth));
-		var onWBonnieHealth = (BonnyHealth)component2;
+		var onWBonnieHealth = gameObject.GetComponentInParent<BonnyHealth>();
 		onWBonnieHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void GFreddy()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FreddyHealth));
-		var gFreddyHealth = (FreddyHealth)component2;
+		var gFreddyHealth = gameObject.GetComponentInParent<FreddyHealth>();
 		gFreddyHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void GFreddy2()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FreddyHealth));
-		var gFreddy2Health = (FreddyHealth)component2;
+		var gFreddy2Health = gameObject.GetComponentInParent<FreddyHealth>();
 		gFreddy2Health.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void OnSFreddy()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FreddyHealth));
-		var onSFreddyHealth = (FreddyHealth)component2;
+		var onSFreddyHealth = gameObject.GetComponentInParent<FreddyHealth>();
 		onSFreddyHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void OnFreddy()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FreddyHealth));
-		var onFreddyHealth = (FreddyHealth)component2;
+		var onFreddyHealth = gameObject.GetComponentInParent<FreddyHealth>();
 		onFreddyHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void OnBonnie()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(BonnyHealth));
-		var onBonnieHealth = (BonnyHealth)component2;
+		var onBonnieHealth = gameObject.GetComponentInParent<BonnyHealth>();
 		onBonnieHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 
 	public virtual void EnableFoxyControlDirect()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FoxyHealth));
-		var onFoxHealth = (FoxyHealth)component2;
+		var onFoxHealth = gameObject.GetComponentInParent<FoxyHealth>();
 		onFoxHealth.enabled = true;
-		var component3 = gameObject.GetComponent(typeof(Camera));
-		var camera = (Camera)component3;
+		var camera = gameObject.GetComponent<Camera>();
 		camera.enabled = true;
-		var component4 = gameObject.GetComponent(typeof(AudioListener));
-		var listener = (AudioListener)component4;
+		var listener = gameObject.GetComponent<AudioListener>();
 		listener.enabled = true;
 	}
 }
