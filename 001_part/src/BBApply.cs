@@ -27,7 +27,7 @@ public class BBApply : global::Photon.MonoBehaviour
 
     public virtual void BBFire()
     {
-        var fwd = this.gameObject.transform.TransformDirection((Vector3)(new Vector3(0, 0, 2)));
+        var fwd = this.gameObject.transform.TransformDirection(new Vector3(0, 0, 2));
         var hit = default(RaycastHit);
         if (Physics.Raycast(base.transform.position, fwd, out hit, 3))
         {
