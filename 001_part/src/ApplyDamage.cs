@@ -148,8 +148,8 @@ public class ApplyDamage : global::Photon.MonoBehaviour
         }
         if (this.GetComponent(typeof(AudioSource)))
         {
-            ((AudioSource)this.GetComponent(typeof(AudioSource))).clip = this.soundFire;
-            ((AudioSource)this.GetComponent(typeof(AudioSource))).Play();
+            this.GetComponent<AudioSource>().clip = this.soundFire;
+            this.GetComponent<AudioSource>().Play();
         }
         this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Rewind("shot");
         this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Play("shot");

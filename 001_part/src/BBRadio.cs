@@ -12,7 +12,7 @@ public class BBRadio : MonoBehaviour {
 			yield break;
 		}
 		bbgo.active = true;
-		((AudioSource) GetComponent(typeof(AudioSource))).PlayOneShot(fnaf);
+		GetComponent<AudioSource>().PlayOneShot(fnaf);
 		itstillgoing = 5;
 		yield return new WaitForSeconds(3);
 		bbgo.active = false;

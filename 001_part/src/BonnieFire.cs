@@ -239,8 +239,8 @@ public class BonnieFire : Photon.MonoBehaviour
 		// one.
 		if (GetComponent(typeof(AudioSource)))
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).clip = soundFire;
-			((AudioSource)GetComponent(typeof(AudioSource))).Play();
+			GetComponent<AudioSource>().clip = soundFire;
+			GetComponent<AudioSource>().Play();
 		}
 		// Rewinding before Play restarts the local swing from its first frame even if the previous
 		// one is still running.

@@ -250,8 +250,8 @@ public class ChicaApply : Photon.MonoBehaviour {
         // The sound is skipped when there is no AudioSource. Assigning the clip replaces any clip
         // already playing on that source.
         if (GetComponent("AudioSource")) {
-            ((AudioSource) GetComponent(typeof(AudioSource))).clip = soundFire;
-            ((AudioSource) GetComponent(typeof(AudioSource))).Play();
+            GetComponent<AudioSource>().clip = soundFire;
+            GetComponent<AudioSource>().Play();
         }
         
 	    // Rewinding before Play restarts "HitAnim" from the start even if the previous swing has
