@@ -90,7 +90,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(scream, transform.position);
 			GameObject deadtb = PhotonNetwork.Instantiate("DEADTBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
-			((Camera)deadtb.GetComponentInChildren(typeof(Camera))).enabled = true;
+			deadtb.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
@@ -100,7 +100,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(scream, transform.position);
 			GameObject deadtb = PhotonNetwork.Instantiate("DEADWBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
-			((Camera)deadtb.GetComponentInChildren(typeof(Camera))).enabled = true;
+			deadtb.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}

@@ -87,7 +87,7 @@ public class ChicaHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("TChica"))
 		{
 			GameObject deadtc = PhotonNetwork.Instantiate("DEADTCHICA", chicaspot.transform.position, chicaspot.transform.rotation, 0);
-			((Camera)deadtc.GetComponentInChildren(typeof(Camera))).enabled = true;
+			deadtc.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
@@ -97,7 +97,7 @@ public class ChicaHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("WChica"))
 		{
 			GameObject deadwc = PhotonNetwork.Instantiate("DEADWCHICA", chicaspot.transform.position, chicaspot.transform.rotation, 0);
-			((Camera)deadwc.GetComponentInChildren(typeof(Camera))).enabled = true;
+			deadwc.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
