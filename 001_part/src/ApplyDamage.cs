@@ -151,8 +151,8 @@ public class ApplyDamage : global::Photon.MonoBehaviour
             this.GetComponent<AudioSource>().clip = this.soundFire;
             this.GetComponent<AudioSource>().Play();
         }
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Rewind("shot");
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Play("shot");
+        this.weaponAnim.GetComponent<Animation>().Rewind("shot");
+        this.weaponAnim.GetComponent<Animation>().Play("shot");
         UnityEngine.Object.Instantiate(this.part, this.barrelend.position, this.barrelend.rotation);
     }
 

@@ -104,8 +104,8 @@ public class BBApply : global::Photon.MonoBehaviour
                 StartCoroutine(hitmarker());
             }
         }
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Rewind("HitAnim");
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Play("HitAnim");
+        this.weaponAnim.GetComponent<Animation>().Rewind("HitAnim");
+        this.weaponAnim.GetComponent<Animation>().Play("HitAnim");
         this.photonView.RPC("playNetworkAnim", PhotonTargets.Others, new object[0]);
     }
 
@@ -117,7 +117,7 @@ public class BBApply : global::Photon.MonoBehaviour
     [UnityEngine.RPC]
     public virtual void playNetworkAnim()
     {
-        this.netAnim.GetComponent<Animation>().GetComponent<Animation>().Play("bbswing");
+        this.netAnim.GetComponent<Animation>().Play("bbswing");
     }
 
     public virtual System.Collections.IEnumerator hitmarker()
