@@ -99,8 +99,8 @@ public class BonnyHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("WBonnie"))
 		{
 			AudioSource.PlayClipAtPoint(scream, transform.position);
-			GameObject deadtb = PhotonNetwork.Instantiate("DEADWBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
-			deadtb.GetComponentInChildren<Camera>().enabled = true;
+			GameObject deadwb = PhotonNetwork.Instantiate("DEADWBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
+			deadwb.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
