@@ -27,7 +27,7 @@ public class ApplyDamage : global::Photon.MonoBehaviour
 
     public virtual void Fire()
     {
-        var fwd = this.gameObject.transform.TransformDirection((Vector3)(new Vector3(0, 0, 3)));
+        var fwd = this.gameObject.transform.TransformDirection(new Vector3(0, 0, 3));
         var hit = default(RaycastHit);
         if (Physics.Raycast(base.transform.position, fwd, out hit, 4))
         {
@@ -148,11 +148,11 @@ public class ApplyDamage : global::Photon.MonoBehaviour
         }
         if (this.GetComponent(typeof(AudioSource)))
         {
-            ((AudioSource)this.GetComponent(typeof(AudioSource))).clip = this.soundFire;
-            ((AudioSource)this.GetComponent(typeof(AudioSource))).Play();
+            this.GetComponent<AudioSource>().clip = this.soundFire;
+            this.GetComponent<AudioSource>().Play();
         }
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Rewind("shot");
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Play("shot");
+        this.weaponAnim.GetComponent<Animation>().Rewind("shot");
+        this.weaponAnim.GetComponent<Animation>().Play("shot");
         UnityEngine.Object.Instantiate(this.part, this.barrelend.position, this.barrelend.rotation);
     }
 

@@ -27,7 +27,7 @@ public class BBApply : global::Photon.MonoBehaviour
 
     public virtual void BBFire()
     {
-        var fwd = this.gameObject.transform.TransformDirection((Vector3)(new Vector3(0, 0, 2)));
+        var fwd = this.gameObject.transform.TransformDirection(new Vector3(0, 0, 2));
         var hit = default(RaycastHit);
         if (Physics.Raycast(base.transform.position, fwd, out hit, 3))
         {
@@ -104,8 +104,8 @@ public class BBApply : global::Photon.MonoBehaviour
                 StartCoroutine(hitmarker());
             }
         }
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Rewind("HitAnim");
-        this.weaponAnim.GetComponent<Animation>().GetComponent<Animation>().Play("HitAnim");
+        this.weaponAnim.GetComponent<Animation>().Rewind("HitAnim");
+        this.weaponAnim.GetComponent<Animation>().Play("HitAnim");
         this.photonView.RPC("playNetworkAnim", PhotonTargets.Others, new object[0]);
     }
 
@@ -117,7 +117,7 @@ public class BBApply : global::Photon.MonoBehaviour
     [UnityEngine.RPC]
     public virtual void playNetworkAnim()
     {
-        this.netAnim.GetComponent<Animation>().GetComponent<Animation>().Play("bbswing");
+        this.netAnim.GetComponent<Animation>().Play("bbswing");
     }
 
     public virtual System.Collections.IEnumerator hitmarker()

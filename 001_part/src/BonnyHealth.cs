@@ -90,7 +90,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(scream, transform.position);
 			GameObject deadtb = PhotonNetwork.Instantiate("DEADTBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
-			((Camera)deadtb.GetComponentInChildren(typeof(Camera))).enabled = true;
+			deadtb.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
@@ -99,8 +99,8 @@ public class BonnyHealth : Photon.MonoBehaviour
 		if (photonView.isMine && gameObject.tag == ("WBonnie"))
 		{
 			AudioSource.PlayClipAtPoint(scream, transform.position);
-			GameObject deadtb = PhotonNetwork.Instantiate("DEADWBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
-			((Camera)deadtb.GetComponentInChildren(typeof(Camera))).enabled = true;
+			GameObject deadwb = PhotonNetwork.Instantiate("DEADWBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
+			deadwb.GetComponentInChildren<Camera>().enabled = true;
 			PhotonNetwork.Destroy(gameObject);
 		}
 	}
