@@ -22,8 +22,7 @@ public class FreddyApply : Photon.MonoBehaviour
 	/// </summary>
 	public FreddyApply()
 	{
-		float num = 50f;
-		damage = (int)num;
+		damage = 50;
 		shooterID = 1;
 		fireRate = 1f;
 	}
