@@ -63,89 +63,89 @@ public class FreddyApply : Photon.MonoBehaviour
 			{
 				// The PhotonView must be on the same GameObject as the collider that was hit.
 				// GetComponent returns null otherwise, and the RPC call then throws.
-				PhotonView photonView = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
 				// AllBuffered keeps the call in the room buffer, so players who join later replay
 				// this damage too. The receiver gets the attacker type through shooterID.
-				photonView.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Chica")
 			{
-				PhotonView photonView2 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView2.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			// Bonnie tags are read from the collider's own GameObject, not from hit.transform.
 			if (hit.collider.tag == "Bonnie")
 			{
-				PhotonView photonView3 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView3.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Foxy")
 			{
-				PhotonView photonView4 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView4.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Mangle")
 			{
-				PhotonView photonView5 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView5.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "OMangle")
 			{
-				PhotonView photonView6 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView6.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "WFox")
 			{
-				PhotonView photonView7 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView7.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "TChica")
 			{
-				PhotonView photonView8 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView8.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "WChica")
 			{
-				PhotonView photonView9 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView9.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.collider.tag == "TBonnie")
 			{
-				PhotonView photonView10 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView10.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.collider.tag == "WBonnie")
 			{
-				PhotonView photonView11 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView11.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Marionette")
 			{
-				PhotonView photonView12 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView12.photonView.RPC("ApplyMarionetteDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMarionetteDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "BB")
 			{
-				PhotonView photonView13 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView13.photonView.RPC("ApplyBBDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBBDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "SFreddy")
 			{
-				PhotonView photonView14 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView14.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 		}
@@ -155,62 +155,62 @@ public class FreddyApply : Photon.MonoBehaviour
 		{
 			if (hit.transform.tag == "Player")
 			{
-				PhotonView photonView15 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView15.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "TChica")
 			{
-				PhotonView photonView16 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView16.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "WChica")
 			{
-				PhotonView photonView17 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView17.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.collider.tag == "TBonnie")
 			{
-				PhotonView photonView18 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView18.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.collider.tag == "WBonnie")
 			{
-				PhotonView photonView19 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView19.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Mangle")
 			{
-				PhotonView photonView20 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView20.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "OMangle")
 			{
-				PhotonView photonView21 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView21.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Marionette")
 			{
-				PhotonView photonView22 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView22.photonView.RPC("ApplyMarionetteDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMarionetteDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "BB")
 			{
-				PhotonView photonView23 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView23.photonView.RPC("ApplyBBDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBBDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Player2")
 			{
-				PhotonView photonView24 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView24.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 		}
@@ -222,68 +222,68 @@ public class FreddyApply : Photon.MonoBehaviour
 			int damage = UnityEngine.Random.Range(70, 130);
 			if (hit.transform.tag == "Player")
 			{
-				PhotonView photonView25 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView25.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "TChica")
 			{
-				PhotonView photonView26 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView26.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "GFreddy")
 			{
-				PhotonView photonView27 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView27.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "WChica")
 			{
-				PhotonView photonView28 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView28.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.collider.tag == "TBonnie")
 			{
-				PhotonView photonView29 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView29.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.collider.tag == "WBonnie")
 			{
-				PhotonView photonView30 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView30.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Mangle")
 			{
-				PhotonView photonView31 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView31.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "OMangle")
 			{
-				PhotonView photonView32 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView32.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMangleDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Marionette")
 			{
-				PhotonView photonView33 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView33.photonView.RPC("ApplyMarionetteDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyMarionetteDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "BB")
 			{
-				PhotonView photonView34 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView34.photonView.RPC("ApplyBBDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyBBDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 			if (hit.transform.tag == "Player2")
 			{
-				PhotonView photonView35 = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-				photonView35.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
+				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+				pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine(hitmarker());
 			}
 		}
