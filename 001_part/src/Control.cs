@@ -51,7 +51,7 @@ public class Control : MonoBehaviour {
 	}
 	
 	public virtual  IEnumerator FadeNextScene () { 
-		float fadeTime = (GetComponent<Control>() as Control).BeginFade(1);
+		float fadeTime = GetComponent<Control>().BeginFade(1);
 		yield return new WaitForSeconds( fadeTime );
 		
 		Application.LoadLevel("night2");

@@ -55,7 +55,7 @@ public class End2 : MonoBehaviour
 	{
 		((AudioSource)this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.song);
 		yield return new WaitForSeconds(4.50f);
-		float fadeTime = ((End2)((Component)this).GetComponent(typeof(End2))).BeginFade(1);
+		float fadeTime = this.GetComponent<End2>().BeginFade(1);
 		yield return new WaitForSeconds(fadeTime);
 		Application.LoadLevel("Menu 3D");
 	}

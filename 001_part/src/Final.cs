@@ -33,7 +33,7 @@ public class Final : MonoBehaviour {
 	public virtual IEnumerator FadeNextScene () {
 		// Reverses the fade to cover the screen; the returned speed is also the wait before
 		// loading.
-		float fadeTime = ((Final) GetComponent(typeof(Final))).BeginFade(+1);
+		float fadeTime = GetComponent<Final>().BeginFade(+1);
 		yield return new WaitForSeconds(fadeTime);
 		Application.LoadLevel("Menu 3D");
 	}

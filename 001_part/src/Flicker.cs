@@ -6,9 +6,9 @@ public class Flicker : MonoBehaviour {
 	public float changeTime = 5;
 	public virtual void Update () {
 		if (Time.time > changeTime) {
-			((Light) GetComponent<Light>()).enabled = !((Light) GetComponent<Light>()).enabled;
+			GetComponent<Light>().enabled = !GetComponent<Light>().enabled;
 			// The next switch comes timeOn seconds from now while lit, timeOff while dark.
-			if (((Light) GetComponent<Light>()).enabled) {
+			if (GetComponent<Light>().enabled) {
 				changeTime = Time.time + timeOn;
 			} else {
 				changeTime = Time.time + timeOff;

@@ -225,7 +225,7 @@ public class Functionality : MonoBehaviour
 	public virtual IEnumerator FadeNextScene()
 	{
 		// Waits 2.5 s although the fade itself completes in 0.4 s.
-		float fadeTime = ((Functionality)((Component)this).GetComponent(typeof(Functionality))).BeginFade(1);
+		float fadeTime = this.GetComponent<Functionality>().BeginFade(1);
 		yield return new WaitForSeconds(fadeTime);
 		Application.LoadLevel("2nd");
 	}

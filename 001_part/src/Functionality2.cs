@@ -197,7 +197,7 @@ public class Functionality2 : MonoBehaviour
 	{
 		// This waits 2.5 s with the default speed, and the screen is fully covered after 0.4 s, so
 		// the scene loads behind an opaque screen.
-		float fadeTime = ((Functionality2)GetComponent(typeof(Functionality2))).BeginFade(1);
+		float fadeTime = GetComponent<Functionality2>().BeginFade(1);
 		yield return new WaitForSeconds(fadeTime);
 		Application.LoadLevel("3rd");
 	}
