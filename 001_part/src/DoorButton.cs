@@ -43,18 +43,16 @@ return;
 if(opened == true)
 {
 // The door sinks 4 units per second; the open state stops at the start height.
-float d = door.transform.position.y - Time.deltaTime * 4;
 Vector3 pos = door.transform.position;
-pos.y = d;
+pos.y = door.transform.position.y - Time.deltaTime * 4;
 door.transform.position = pos;
 
 
 if(door.transform.position.y <= doorStartPositionY)
 {
 
-float cont = doorStartPositionY;
 Vector3 condespos = door.transform.position;
-condespos.y = cont;
+condespos.y = doorStartPositionY;
 door.transform.position = condespos;
 
 
@@ -68,19 +66,17 @@ door.transform.position = condespos;
 // The closed state also rises 4 units per second, stopping at the end height.
 if(opened == false)
 {
-float a = door.transform.position.y + Time.deltaTime * 4;
 Vector3 pos1 = door.transform.position;
-pos1.y = a;
+pos1.y = door.transform.position.y + Time.deltaTime * 4;
 door.transform.position = pos1;
 
 
 if(door.transform.position.y >= doorEndPositionY)
 {
 
-float cont1 = doorEndPositionY;
-Vector3 cont2 = door.transform.position;
-cont2.y = cont1;
-door.transform.position = cont2;
+Vector3 endpos = door.transform.position;
+endpos.y = doorEndPositionY;
+door.transform.position = endpos;
 
 
 }
