@@ -50,9 +50,9 @@ public class FlashLight : MonoBehaviour {
         {
             // Oscillates once every 0.2 seconds; the cosine swings intensity by ±0.5 around the
             // base value.
-            float amplitude = Time.time / duration * 2 * Mathf.PI;
+            float phase = Time.time / duration * 2 * Mathf.PI;
 
-            float cos = Mathf.Cos(amplitude) * 0.5f + baseIntensity;
+            float cos = Mathf.Cos(phase) * 0.5f + baseIntensity;
             // Random 0.1 to 1.0 added on top, so the flicker is never below base minus 0.4.
             linkedLight.GetComponent<Light>().intensity = cos + Random.Range(0.1f, 1.0f);
         }
