@@ -10,14 +10,11 @@ public class GoldenFreddyLoadout : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var gFController = (PlayerController2)component;
+		var gFController = gameObject.GetComponentInParent<PlayerController2>();
 		gFController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(Freddyshoot));
-		var gFShot = (Freddyshoot)component2;
+		var gFShot = gameObject.GetComponentInParent<Freddyshoot>();
 		gFShot.enabled = true;
-		var component3 = gameObject.GetComponentInParent(typeof(GFHealth));
-		var gFHealth = (GFHealth)component3;
+		var gFHealth = gameObject.GetComponentInParent<GFHealth>();
 		gFHealth.enabled = true;
 	}
 }
