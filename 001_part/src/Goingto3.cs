@@ -23,8 +23,7 @@ public class Goingto3 : MonoBehaviour
     private int fadeDir = -1;
     public virtual IEnumerator Start()
     {
-        AudioSource audbox;
-        audbox = (AudioSource) GameObject.Find("Player").GetComponent(typeof(AudioSource));
+        AudioSource audbox = GameObject.Find("Player").GetComponent<AudioSource>();
         yield return new WaitForSeconds(2);
         notif2 = false;
         notif1 = true;
@@ -61,7 +60,7 @@ public class Goingto3 : MonoBehaviour
 
     public virtual IEnumerator FadeNextScene()
     {
-        float fadeTime = ((Goingto3) GetComponent(typeof(Goingto3))).BeginFade(1);
+        float fadeTime = GetComponent<Goingto3>().BeginFade(1);
         yield return new WaitForSeconds(fadeTime);
         Application.LoadLevel("2Anim");
 

@@ -15,7 +15,7 @@ public class HelicopterAttack : MonoBehaviour
 
 	public Transform shootSpot;
 
-	public int damage = (int)50f;
+	public int damage = 50;
 
 	public RaycastHit hit;
 
@@ -48,15 +48,14 @@ public class HelicopterAttack : MonoBehaviour
 		Vector3 position = transform.position;
 		Vector3 point = hitInfo.point;
 		Quaternion quat = Quaternion.FromToRotation(Vector3.up, hitInfo.normal);
-		Rigidbody missile = null;
 		// The missile spawns unrotated, so its heading comes only from the force along
 		// shootSpot.forward.
-		missile = (Rigidbody)Object.Instantiate(bullet, shootSpot.position, Quaternion.identity);
+		Rigidbody missile = (Rigidbody)Object.Instantiate(bullet, shootSpot.position, Quaternion.identity);
 		missile.AddForce(shootSpot.forward * 8000f);
-		if ((bool)(AudioSource)GetComponent(typeof(AudioSource)))
+		if (GetComponent<AudioSource>())
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).clip = soundFire;
-			((AudioSource)GetComponent(typeof(AudioSource))).Play();
+			GetComponent<AudioSource>().clip = soundFire;
+			GetComponent<AudioSource>().Play();
 		}
 	}
 

@@ -45,7 +45,7 @@ public class HelicopterMission : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Finished()
 	{
-		((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(mixbell);
+		GetComponent<AudioSource>().PlayOneShot(mixbell);
 		yield return new WaitForSeconds(5f);
 		StartCoroutine_Auto(FadeNextScene());
 	}
@@ -54,7 +54,7 @@ public class HelicopterMission : MonoBehaviour
 	{
 		// alpha starts at 1 with fadeDir -1, so the overlay clears in 1 / 2.5 = 0.4 s;
 		// BeginFade(1) makes it opaque again.
-		alpha += (float)fadeDir * fadeSpeed * Time.deltaTime;
+		alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01(alpha);
 		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		// A low depth draws this overlay above other GUI layers.
@@ -71,7 +71,7 @@ public class HelicopterMission : MonoBehaviour
 	public virtual IEnumerator FadeNextScene()
 	{
 		// The wait equals fadeSpeed, 2.5 s, well past the 0.4 s the fade needs.
-		float fadeTime = ((HelicopterMission)GetComponent(typeof(HelicopterMission))).BeginFade(1);
+		float fadeTime = GetComponent<HelicopterMission>().BeginFade(1);
 		yield return new WaitForSeconds(fadeTime);
 		Application.LoadLevel("night3");
 	}

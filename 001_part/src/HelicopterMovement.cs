@@ -37,8 +37,8 @@ public class HelicopterMovement : MonoBehaviour
 		// objects must exist at start.
 		moveTouchPad = (Joystick)GameObject.Find("Joystick").GetComponent("Joystick");
 		rotateTouchPad = (Joystick)GameObject.Find("TouchPad").GetComponent("Joystick");
-		thisTransform = (Transform)GetComponent(typeof(Transform));
-		character = (CharacterController)GetComponent(typeof(CharacterController));
+		thisTransform = GetComponent<Transform>();
+		character = GetComponent<CharacterController>();
 	}
 
 	public virtual void Update()

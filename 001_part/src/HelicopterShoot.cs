@@ -29,19 +29,19 @@ public class HelicopterShoot : MonoBehaviour
 		Touch touch;
 		// Size and position divide the screen by Inspector values, e.g. 1920 / wid 10 = 192 px
 		// wide, 1920 / 2 / posx 2 = 480 px left; all four must be nonzero.
-		float icSize = (float)Screen.width / wid;
+		float icSize = Screen.width / wid;
 		Rect pi = GetComponent<GUITexture>().pixelInset;
 		pi.width = icSize;
 		GetComponent<GUITexture>().pixelInset = pi;
-		float ich = (float)Screen.height / heig;
+		float ich = Screen.height / heig;
 		Rect pih = GetComponent<GUITexture>().pixelInset;
 		pih.height = ich;
 		GetComponent<GUITexture>().pixelInset = pih;
-		float pox = (float)Screen.width / 2f / posx;
+		float pox = Screen.width / 2f / posx;
 		Rect pox2 = GetComponent<GUITexture>().pixelInset;
 		pox2.x = pox;
 		GetComponent<GUITexture>().pixelInset = pox2;
-		float poy = (float)Screen.height / 2f / posy;
+		float poy = Screen.height / 2f / posy;
 		Rect poy2 = GetComponent<GUITexture>().pixelInset;
 		poy2.y = poy;
 		GetComponent<GUITexture>().pixelInset = poy2;
@@ -51,7 +51,7 @@ public class HelicopterShoot : MonoBehaviour
 		for (i = 0; i < Input.touchCount; i++)
 		{
 			touch = Input.GetTouch(i);
-			if (((GUIElement)GetComponent<GUITexture>()).HitTest((Vector3)touch.position))
+			if (GetComponent<GUITexture>().HitTest(touch.position))
 			{
 				touchCount++;
 				GetComponent<GUITexture>().texture = FireTexture;
