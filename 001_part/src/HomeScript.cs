@@ -20,28 +20,28 @@ public class HomeScript : MonoBehaviour {
 			
 			// Recomputed every frame to track screen size: width 800, wid 4 gives 200 px.
 			float w = Screen.width / wid;
-			Rect x = GetComponent<GUITexture>().pixelInset;
-			x.width = w;
-			GetComponent<GUITexture>().pixelInset = x;
+			Rect insetW = GetComponent<GUITexture>().pixelInset;
+			insetW.width = w;
+			GetComponent<GUITexture>().pixelInset = insetW;
 		
-			float r = Screen.height / heig;
-			Rect h = GetComponent<GUITexture>().pixelInset;
-			h.height = r;
-			GetComponent<GUITexture>().pixelInset = h;
+			float h = Screen.height / heig;
+			Rect insetH = GetComponent<GUITexture>().pixelInset;
+			insetH.height = h;
+			GetComponent<GUITexture>().pixelInset = insetH;
 			
 			
 			
 			// x is half the width over posx: 800/2/2 = 200 px.
-			float gf = Screen.width / 2 / posx;
-			Rect y = GetComponent<GUITexture>().pixelInset;
-			y.x = gf;
-			GetComponent<GUITexture>().pixelInset = y;
+			float x = Screen.width / 2 / posx;
+			Rect insetX = GetComponent<GUITexture>().pixelInset;
+			insetX.x = x;
+			GetComponent<GUITexture>().pixelInset = insetX;
 
 		
-			float @if = Screen.height / 2 / posy;
-			Rect z = GetComponent<GUITexture>().pixelInset;
-			z.y = @if;
-			GetComponent<GUITexture>().pixelInset = z;
+			float y = Screen.height / 2 / posy;
+			Rect insetY = GetComponent<GUITexture>().pixelInset;
+			insetY.y = y;
+			GetComponent<GUITexture>().pixelInset = insetY;
 			
 			
 		
