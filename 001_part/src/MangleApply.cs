@@ -61,9 +61,8 @@ public class MangleApply : Photon.MonoBehaviour
 		// The direction is scaled by 2, but Raycast uses only its direction, so reach is set by
 		// the maxDistance argument, not by this length.
 		Vector3 fwd = gameObject.transform.TransformDirection(Vector3.forward * 2);
-		RaycastHit hit;
-		hit = default(RaycastHit);
-		Vector3 forward = transform.position;
+		RaycastHit hit = default(RaycastHit);
+		Vector3 position = transform.position;
 		// Only IDs 10 and 11 cast a ray at all; any other shooterID still plays the swing below
 		// but deals no damage.
 		if ((shooterID == 10) && Physics.Raycast(transform.position, fwd, out hit, 3))

@@ -51,9 +51,8 @@ public class MarionetteApply : Photon.MonoBehaviour
 	{
 		// Only the direction counts here; reach is the 3 passed to Raycast.
 		Vector3 fwd = gameObject.transform.TransformDirection(Vector3.forward * 2);
-		RaycastHit hit;
-		hit = default(RaycastHit);
-		Vector3 forward = transform.position;
+		RaycastHit hit = default(RaycastHit);
+		Vector3 position = transform.position;
 		// Unlike Mangle there is no shooterID guard, so every swing casts the ray whatever
 		// shooterID holds.
 		if (Physics.Raycast(transform.position, fwd, out hit, 3))
