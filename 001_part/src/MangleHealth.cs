@@ -58,8 +58,8 @@ public class MangleHealth : Photon.MonoBehaviour {
 		{
 			if(gameObject.tag == "Mangle") 
 			{
-				var a = PhotonNetwork.Instantiate("DEADMANGLE", MangleSpot.transform.position, MangleSpot.transform.rotation, 0);
-				a.GetComponentInChildren<Camera>().enabled = true;
+				var corpse = PhotonNetwork.Instantiate("DEADMANGLE", MangleSpot.transform.position, MangleSpot.transform.rotation, 0);
+				corpse.GetComponentInChildren<Camera>().enabled = true;
 				PhotonNetwork.Destroy(gameObject);
 			}
 			if(gameObject.tag == "OMangle") 

@@ -66,8 +66,8 @@ public class MarionetteHealth : Photon.MonoBehaviour {
 			if(gameObject.tag == "Marionette") 
 			{
 				AudioSource.PlayClipAtPoint(scream, transform.position);
-				var a = PhotonNetwork.Instantiate("DEADMARIONETTE", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
-				a.GetComponentInChildren<Camera>().enabled = true;
+				var corpse = PhotonNetwork.Instantiate("DEADMARIONETTE", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
+				corpse.GetComponentInChildren<Camera>().enabled = true;
 				PhotonNetwork.Destroy(gameObject);
 			}
 		}
