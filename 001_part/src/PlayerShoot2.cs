@@ -26,7 +26,7 @@ public class PlayerShoot2 : MonoBehaviour
 	public virtual  void Update()
 	{
 		int i;
-		Touch @touch;
+		Touch touch;
 		// Size and position are recomputed every frame from the current screen. For example, a
 		// DesignWidth of 20 on a 1280-wide screen gives 64 pixels.
 		float wscale = Screen.width / DesignWidth;
@@ -39,20 +39,18 @@ public class PlayerShoot2 : MonoBehaviour
 		GetComponent<GUITexture>().pixelInset = temp;
 		// Screen.width / 2 is integer division: 1281 / 2 gives 640, and a divisor of 2 then gives
 		// 320.
-		float temp1 = Screen.width / 2 / PositionDivisorX;
 		temp = GetComponent<GUITexture>().pixelInset;
-		temp.x = temp1;
+		temp.x = Screen.width / 2 / PositionDivisorX;
 		GetComponent<GUITexture>().pixelInset = temp;
-		float temp2 = Screen.height / 2 / posy;
 		temp = GetComponent<GUITexture>().pixelInset;
-		temp.y = temp2;
+		temp.y = Screen.height / 2 / posy;
 		GetComponent<GUITexture>().pixelInset = temp;
 		GetComponent<GUITexture>().texture = FireNot;
 		for ( i = 0; i < Input.touchCount; i++ )
 		{
-			@touch = Input.GetTouch( i );
+			touch = Input.GetTouch( i );
 			// FindWithTag must find a "Player", or this throws.
-			if ( GetComponent<GUITexture>().HitTest( @touch.position ) )
+			if ( GetComponent<GUITexture>().HitTest( touch.position ) )
 			{
 				touchCount++;
 				GetComponent<GUITexture>().texture = FireTexture;

@@ -20,28 +20,25 @@ public class QuitScript : MonoBehaviour {
 			
 		// Recomputed every frame to track screen size: width 800, wid 4 gives 200 px wide.
 		float w = Screen.width / wid;
-		Rect x = GetComponent<GUITexture>().pixelInset;
-		x.width = w;
-		GetComponent<GUITexture>().pixelInset = x;
+		Rect pixelInset = GetComponent<GUITexture>().pixelInset;
+		pixelInset.width = w;
+		GetComponent<GUITexture>().pixelInset = pixelInset;
 			
-		float r = Screen.height / heig;
-		Rect h = GetComponent<GUITexture>().pixelInset;
-		h.height = r;
-		GetComponent<GUITexture>().pixelInset = h;
-			
+		Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+		pixelInset2.height = Screen.height / heig;
+		GetComponent<GUITexture>().pixelInset = pixelInset2;
 			
 			
-		float gf = Screen.width / 2 / posx;
-		Rect y = GetComponent<GUITexture>().pixelInset;
-		y.x = gf;
-		GetComponent<GUITexture>().pixelInset = y;
+			
+		Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+		pixelInset3.x = Screen.width / 2 / posx;
+		GetComponent<GUITexture>().pixelInset = pixelInset3;
 	
 		
 		// y is half the height over posy: 600/2/3 = 100 px.
-		float @if = Screen.height / 2 / posy;
-		Rect z = GetComponent<GUITexture>().pixelInset;
-		z.y = @if;
-		GetComponent<GUITexture>().pixelInset = z;
+		Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
+		pixelInset4.y = Screen.height / 2 / posy;
+		GetComponent<GUITexture>().pixelInset = pixelInset4;
 			
 		
 			
