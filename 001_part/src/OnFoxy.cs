@@ -10,14 +10,11 @@ public class OnFoxy : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var foxyController = (PlayerController2)component;
+		var foxyController = gameObject.GetComponentInParent<PlayerController2>();
 		foxyController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(FoxyShoot));
-		var foxyShot = (FoxyShoot)component2;
+		var foxyShot = gameObject.GetComponentInParent<FoxyShoot>();
 		foxyShot.enabled = true;
-		var component3 = gameObject.GetComponentInParent(typeof(FoxyHealth));
-		var foxyHealth = (FoxyHealth)component3;
+		var foxyHealth = gameObject.GetComponentInParent<FoxyHealth>();
 		foxyHealth.enabled = true;
 	}
 }

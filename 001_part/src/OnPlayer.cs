@@ -10,14 +10,11 @@ public class OnPlayer : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		var component = gameObject.GetComponentInParent(typeof(PlayerController2));
-		var playerController = (PlayerController2)component;
+		var playerController = gameObject.GetComponentInParent<PlayerController2>();
 		playerController.enabled = true;
-		var component2 = gameObject.GetComponentInParent(typeof(Shoot));
-		var shot = (Shoot)component2;
+		var shot = gameObject.GetComponentInParent<Shoot>();
 		shot.enabled = true;
-		var component3 = gameObject.GetComponentInParent(typeof(OnlineHealth));
-		var playerHealth = (OnlineHealth)component3;
+		var playerHealth = gameObject.GetComponentInParent<OnlineHealth>();
 		playerHealth.enabled = true;
 	}
 }
