@@ -54,7 +54,7 @@ public class PlayerJump : MonoBehaviour
 		for (i = 0; i < Input.touchCount; i++)
 		{
 			touch = Input.GetTouch(i);
-			if (((GUIElement)GetComponent<GUITexture>()).HitTest((Vector3)touch.position))
+			if (GetComponent<GUITexture>().HitTest(touch.position))
 			{
 				GetComponent<GUITexture>().texture = FireTexture;
 				jumped = true;
