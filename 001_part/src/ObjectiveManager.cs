@@ -18,30 +18,29 @@ public class ObjectiveManager : MonoBehaviour {
     /// coroutine.
     /// </summary>
     public virtual void OnGUI() {
-        bool cleanche = true;
         // Flags are tested independently; if several are set, later textures are drawn over
         // earlier ones.
-        if(objective1 == cleanche)
+        if(objective1)
         {
             		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture1);
                     			StartCoroutine(objectivedis());
         }
-        if(objective2 == cleanche)
+        if(objective2)
         {
             		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture2);
                     			StartCoroutine(objectivedis());
         }
-        if(objective3 == cleanche)
+        if(objective3)
         {
             		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture3);
                     			StartCoroutine(objectivedis());
         }
-        if(objective4 == cleanche)
+        if(objective4)
         {
             		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture4);
             		StartCoroutine(objectiive4());
         }
-        if(objective5 == cleanche)
+        if(objective5)
         {
             		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture5);
             		StartCoroutine(objectiive5());

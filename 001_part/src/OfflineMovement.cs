@@ -56,7 +56,6 @@ public class OfflineMovement : MonoBehaviour
 
     public virtual void Update()
     {
-        bool inittrans = true;
         // The stick is mapped from the player's local axes to world space and flattened, so its
         // length only comes from the speed scaling below.
         var movement = thisTransform.TransformDirection(new Vector3(moveTouchPad.position.x, 0, moveTouchPad.position.y));
@@ -93,7 +92,7 @@ public class OfflineMovement : MonoBehaviour
             // single jump.
             if (!t.IsFingerDown())
                 canJump = true;
-            if (canJump && jumpbool == inittrans)
+            if (canJump && jumpbool)
             {
                 jump = true;
                 canJump = false;

@@ -46,8 +46,7 @@ public class PlayerDamageNew : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		var x = true;
-		if (GetComponent<NetworkView>().isMine == x)
+		if (GetComponent<NetworkView>().isMine)
 		{
 			if (!(time <= 0))
 			{
@@ -80,7 +79,6 @@ public class PlayerDamageNew : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator Die ()
 	{
-		var x = true;
 		if (callFunction) yield break;
 		
 		callFunction = true;
@@ -113,7 +111,7 @@ public class PlayerDamageNew : MonoBehaviour
 		
 		GetComponent<NetworkView>().RPC ("AfterPlayerDeath", RPCMode.All);
 		
-		if (GetComponent<NetworkView>().isMine == x)
+		if (GetComponent<NetworkView>().isMine)
 		{
 			Instantiate (deadReplacement, transform.position, transform.rotation);
 			Network.Instantiate (networkreplacement, transform.position, transform.rotation, 0);
@@ -128,8 +126,7 @@ public class PlayerDamageNew : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		var	value = true;
-		if (GetComponent<NetworkView>().isMine == value)
+		if (GetComponent<NetworkView>().isMine)
 		{
 			GUI.skin = mySkin;
 			var hitstyle = mySkin.customStyles[0];
