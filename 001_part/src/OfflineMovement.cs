@@ -75,22 +75,22 @@ public class OfflineMovement : MonoBehaviour
             movement *= sidestepSpeed * absJoyPos.x;
 
         bool jump;
-        Joystick t;
+        Joystick touchPad;
         bool jumpbool = false;
 
         if (character.isGrounded)
         {
             jump = false;
-            t = null;
+            touchPad = null;
             // Jumps are triggered by PlayerJump.jumped, not by a touch on the pad.
             jumpbool = PlayerJump.jumped;
             if (rotateTouchPad != null)
-                t = rotateTouchPad;
+                touchPad = rotateTouchPad;
             else
-                t = moveTouchPad;
+                touchPad = moveTouchPad;
             // The jump only rearms after the finger leaves the pad, so holding it down gives a
             // single jump.
-            if (!t.IsFingerDown())
+            if (!touchPad.IsFingerDown())
                 canJump = true;
             if (canJump && jumpbool)
             {
