@@ -78,8 +78,4 @@ public class PlayerJump : MonoBehaviour
 	public virtual void Main()
 	{
 	}
-
-	static PlayerJump()
-	{
-	}
 }

@@ -19,10 +19,6 @@ public class PlayerShoot2 : MonoBehaviour
 
 	public float heig;
 
-	public PlayerShoot2()
-	{
-	}
-
 	public virtual  void Update()
 	{
 		int i;
