@@ -56,7 +56,6 @@ public class OfflineMovement : MonoBehaviour
 
     public virtual void Update()
     {
-        bool inittrans = true;
         // The stick is mapped from the player's local axes to world space and flattened, so its
         // length only comes from the speed scaling below.
         var movement = thisTransform.TransformDirection(new Vector3(moveTouchPad.position.x, 0, moveTouchPad.position.y));
@@ -76,24 +75,24 @@ public class OfflineMovement : MonoBehaviour
             movement *= sidestepSpeed * absJoyPos.x;
 
         bool jump;
-        Joystick t;
+        Joystick touchPad;
         bool jumpbool = false;
 
         if (character.isGrounded)
         {
             jump = false;
-            t = null;
+            touchPad = null;
             // Jumps are triggered by PlayerJump.jumped, not by a touch on the pad.
             jumpbool = PlayerJump.jumped;
             if (rotateTouchPad != null)
-                t = rotateTouchPad;
+                touchPad = rotateTouchPad;
             else
-                t = moveTouchPad;
+                touchPad = moveTouchPad;
             // The jump only rearms after the finger leaves the pad, so holding it down gives a
             // single jump.
-            if (!t.IsFingerDown())
+            if (!touchPad.IsFingerDown())
                 canJump = true;
-            if (canJump && jumpbool == inittrans)
+            if (canJump && jumpbool)
             {
                 jump = true;
                 canJump = false;
