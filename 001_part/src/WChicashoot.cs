@@ -22,34 +22,23 @@ public class WChicashoot : MonoBehaviour
         // Rect is a struct: each copy of pixelInset must be assigned back. 1920 / wid 8 gives 240.
         float height = Screen.width / wid;
         Rect pixelInset = GetComponent<GUITexture>().pixelInset;
-        float num1 = height;
-        pixelInset.width = num1;
-        Rect local1 = pixelInset;
-        GetComponent<GUITexture>().pixelInset = local1;
+        pixelInset.width = height;
+        GetComponent<GUITexture>().pixelInset = pixelInset;
 
-        float num2 = Screen.height / heig;
         Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
-        float num3 = num2;
-        pixelInset2.height = num3;
-        Rect local2 = pixelInset2;
-        GetComponent<GUITexture>().pixelInset = local2;
+        pixelInset2.height = Screen.height / heig;
+        GetComponent<GUITexture>().pixelInset = pixelInset2;
 
 
         // The halving is integer division, so 1921 gives 960 before posx divides it. posx 0 gives
         // infinity.
-        float num4 = Screen.width / 2 / posx;
         Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
-        float num5 = num4;
-        pixelInset3.x = num5;
-        Rect local3 = pixelInset3;
-        GetComponent<GUITexture>().pixelInset = local3;
+        pixelInset3.x = Screen.width / 2 / posx;
+        GetComponent<GUITexture>().pixelInset = pixelInset3;
 
-        float num6 = Screen.height / 2 / posy;
         Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
-        float num7 = num6;
-        pixelInset4.y = num7;
-        Rect local4 = pixelInset4;
-        GetComponent<GUITexture>().pixelInset = local4;
+        pixelInset4.y = Screen.height / 2 / posy;
+        GetComponent<GUITexture>().pixelInset = pixelInset4;
 
         // Shown not pressed unless a touch this frame is on the button.
         GetComponent<GUITexture>().texture = FireNot;
