@@ -17,7 +17,7 @@ public class ScaryWalkBy : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter()
 	{
-		((Animation)this.Walker.GetComponent(typeof(Animation))).Play("WalkBy");
+		this.Walker.GetComponent<Animation>().Play("WalkBy");
 		this.popup.active = true;
 		yield return new WaitForSeconds(4);
 		Object.Destroy(this.Walker);

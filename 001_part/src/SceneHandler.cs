@@ -39,8 +39,7 @@ public class SceneHandler : MonoBehaviour
 
     public virtual IEnumerator Action()
     {
-        AudioSource audiobox;
-        audiobox = (AudioSource) GameObject.Find("AudioBox").GetComponent(typeof(AudioSource));
+        AudioSource audiobox = GameObject.Find("AudioBox").GetComponent<AudioSource>();
         audiobox.PlayOneShot(laugh);
         // The movement stick stays hidden for the whole sequence.
         joystick.active = false;
@@ -54,11 +53,11 @@ public class SceneHandler : MonoBehaviour
         if (!_Rightventlight.active)
         {
             toybonnie.active = true;
-            ((Animation) toybonnie.GetComponent(typeof(Animation))).Play("BonnieCrawl");
+            toybonnie.GetComponent<Animation>().Play("BonnieCrawl");
             yield return new WaitForSeconds(5.5F);
             // Sends "TurnOn" to this object and its ancestors before its collider is switched on.
             toybonnie.SendMessageUpwards("TurnOn");
-            ((Collider) ((CharacterController) toybonnie.GetComponent(typeof(CharacterController)))).enabled=(true);
+            toybonnie.GetComponent<CharacterController>().enabled = true;
             toybonniehitter.active = true;
         }
 
@@ -88,11 +87,11 @@ public class SceneHandler : MonoBehaviour
         if (!bbox.active)
         {
             bb.active = true;
-            ((Animation) bb.GetComponent(typeof(Animation))).Play("BBWalk");
+            bb.GetComponent<Animation>().Play("BBWalk");
             audiobox.PlayOneShot(bblaugh);
             yield return new WaitForSeconds(7);
             witheredfox.active = true;
-            ((Animation) witheredfox.GetComponent(typeof(Animation))).Play("WFJump");
+            witheredfox.GetComponent<Animation>().Play("WFJump");
             yield return new WaitForSeconds(1.3F);
             audiobox.PlayOneShot(losescream);
             LBFoxy = true;

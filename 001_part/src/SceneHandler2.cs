@@ -41,8 +41,7 @@ public class SceneHandler2 : MonoBehaviour
     public float tsec = 5;
     public virtual IEnumerator Start()
     {
-        AudioSource audbox;
-        audbox = (AudioSource) GameObject.Find("AudioBox").GetComponent(typeof(AudioSource));
+        AudioSource audbox = GameObject.Find("AudioBox").GetComponent<AudioSource>();
         yield return new WaitForSeconds(.5F);
         joystick.active = false;
         yield return new WaitForSeconds(3);
@@ -124,7 +123,7 @@ public class SceneHandler2 : MonoBehaviour
         {
             tbon.active = true;
             tbon.SendMessageUpwards("TurnOn");
-            ((Collider) ((CharacterController) tbon.GetComponent(typeof(CharacterController)))).enabled=(true);
+            tbon.GetComponent<CharacterController>().enabled = true;
         }
         yield return new WaitForSeconds(2);
         audbox.PlayOneShot(laugh);
@@ -199,7 +198,7 @@ public class SceneHandler2 : MonoBehaviour
         {
             tbon.active = true;
             tbon.SendMessageUpwards("TurnOn");
-            ((Collider) ((CharacterController) tbon.GetComponent(typeof(CharacterController)))).enabled=(true);
+            tbon.GetComponent<CharacterController>().enabled = true;
         }
         yield return new WaitForSeconds(2);
         audbox.PlayOneShot(ventsound);
@@ -211,7 +210,7 @@ public class SceneHandler2 : MonoBehaviour
         {
             tbon.active = true;
             tbon.SendMessageUpwards("TurnOn");
-            ((Collider) ((CharacterController) tbon.GetComponent(typeof(CharacterController)))).enabled=(true);
+            tbon.GetComponent<CharacterController>().enabled = true;
         }
         yield return new WaitForSeconds(2);
         audbox.PlayOneShot(ventsound);

@@ -19,7 +19,7 @@ public class WaitBonnie : MonoBehaviour
         if (!thatlight.active)
         {
             tbonnie2.active = true;
-            ((Animation) tbonnie2.GetComponent(typeof(Animation))).Play("BonnieCrawl");
+            tbonnie2.GetComponent<Animation>().Play("BonnieCrawl");
             yield return new WaitForSeconds(5.5F);
             tbbonnie2hitter.active = true;
         }

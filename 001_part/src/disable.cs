@@ -7,8 +7,8 @@ public class disable : MonoBehaviour {
     /// Enables BasicSlenderTeleport on bonny 1 for thirty seconds, then disables it.
     /// </summary>
     public IEnumerator Main() {
-        ((BasicSlenderTeleport)GameObject.Find("bonny 1").GetComponent(typeof(BasicSlenderTeleport))).enabled = true;
+        GameObject.Find("bonny 1").GetComponent<BasicSlenderTeleport>().enabled = true;
         yield return new WaitForSeconds(30);
-        	((BasicSlenderTeleport)GameObject.Find("bonny 1").GetComponent(typeof(BasicSlenderTeleport))).enabled = false;
+        	GameObject.Find("bonny 1").GetComponent<BasicSlenderTeleport>().enabled = false;
     }
 }

@@ -6,7 +6,7 @@ public AudioClip Sound;
 	public GameObject musicbox;
     IEnumerator OnTriggerEnter(Collider otherObj){
      // Looked up before the tag check; throws if _MasterManagement or Functionality is missing.
-     Functionality func = (Functionality)GameObject.Find("_MasterManagement").GetComponent(typeof(Functionality));
+     Functionality func = GameObject.Find("_MasterManagement").GetComponent<Functionality>();
 
         if (otherObj.tag == "Player")
         {

@@ -36,7 +36,7 @@ public class manage : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		AudioSource audbox = ((AudioSource)GameObject.Find("Audio").GetComponent(typeof(AudioSource)));
+		AudioSource audbox = GameObject.Find("Audio").GetComponent<AudioSource>();
 		yield return new WaitForSeconds(2.10f);
 		this.cam2.active = true;
 		this.cam1.active = false;
@@ -93,7 +93,7 @@ public class manage : MonoBehaviour
 	{
 		// BeginFade returns fadeSpeed (2.5), which is used here as seconds. That is longer than
 		// the 0.4 s fade, so the screen is fully dark before Picture appears.
-		float fadeTime = ((manage)((Component)this).GetComponent(typeof(manage))).BeginFade(1);
+		float fadeTime = GetComponent<manage>().BeginFade(1);
 		yield return new WaitForSeconds(fadeTime);
 		this.asder = true;
 		// Picture stays on screen for 10 s before scene "3" loads.

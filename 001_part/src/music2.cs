@@ -9,6 +9,6 @@ public class music2 : MonoBehaviour {
     /// </summary>
     public IEnumerator Main() {
         yield return new WaitForSeconds(2);
-        	((AudioSource)GetComponent(typeof(AudioSource))).PlayOneShot(asder);
+        	GetComponent<AudioSource>().PlayOneShot(asder);
     }
 }
