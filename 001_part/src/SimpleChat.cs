@@ -32,7 +32,7 @@ public class SimpleChat : MonoBehaviour
 		visible = true;
 		stringToEdit = string.Empty;
 		selectTextfield = true;
-		scrollPos = new Vector2(( float )0, ( float )0);
+		scrollPos = new Vector2(0, 0);
 		maxLogLabelHeight = 100f;
 	}
 
@@ -47,9 +47,9 @@ public class SimpleChat : MonoBehaviour
 	/// Once more than maxLogMessages lines are held, the oldest is dropped. With the default of 50,
 	/// the 51st push removes entry 0.
 	/// </summary>
-	public virtual  void print( string @string )
+	public virtual  void print( string message )
 	{
-		log.push(@string);
+		log.push(message);
 		if ( log.length > maxLogMessages )
 		{
 			log.RemoveAt(0);
@@ -63,7 +63,7 @@ public class SimpleChat : MonoBehaviour
 			GUI.SetNextControlName( "chatWindow" );
 			// The text field takes at most 50 characters and sits at 65% of the screen height, 10%
 			// of its width wide.
-			stringToEdit = GUI.TextField(new Rect(((float)(Screen.width * 0)), Screen.height * 0.65f, ((float)(Screen.width * 0.1f)), Screen.height * 0.05f), stringToEdit, 50);
+			stringToEdit = GUI.TextField(new Rect(Screen.width * 0, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.05f), stringToEdit, 50);
 			// selectTextfield starts true. After the first Return clears it, focus is forced back
 			// to the field on every GUI pass.
 			if ( !selectTextfield )
@@ -75,11 +75,10 @@ public class SimpleChat : MonoBehaviour
 			// pass reads the heights back by position, so the log must not change between the two
 			// loops.
 			float[] heights = new float[log.length];
-			float heightDiff = 0;
-			System.Int32 index = 0;
+			float areaHeight = 0;
+			int index = 0;
 			string msg;
 			float h;
-			System.Int32 current;
 			System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(log);
 			while ( enumerator.MoveNext() )
 			{
@@ -91,25 +90,21 @@ public class SimpleChat : MonoBehaviour
 				msg = ( string )o;
 				h = Mathf.Min(maxLogLabelHeight, printGUIStyle.CalcHeight(new GUIContent(msg), logWidth));
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, msg);
-				float[] storedHeights = heights;
-				index = ( current = index ) + 1;
-				storedHeights[current] = h;
-				heightDiff += h + ((float)10);
+				heights[index++] = h;
+				areaHeight += h + 10;
 			}
-			float areaHeight = heightDiff;
 			// When the number of entries changes, the scroll jumps to the full content height so
 			// the newest line shows.
 			if ( lastLogLen != log.length )
 			{
-				scrollPos = new Vector2(( float )0, areaHeight);
+				scrollPos = new Vector2(0, areaHeight);
 				lastLogLen = log.length;
 			}
 			// The view is 200 by 150 pixels, placed 25 pixels above the bottom edge.
-			scrollPos = GUI.BeginScrollView(new Rect(( float )0, Screen.height - 150f - 25f, ( float )200, ( float )150), scrollPos, new Rect(( float )0, ( float )0, ( float )180, areaHeight));
+			scrollPos = GUI.BeginScrollView(new Rect(0, Screen.height - 150f - 25f, 200, 150), scrollPos, new Rect(0, 0, 180, areaHeight));
 			float y = 0;
 			index = 0;
 			string msg2;
-			System.Int32 current2;
 			System.Collections.IEnumerator enumerator2 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(log);
 			while ( enumerator2.MoveNext() )
 			{
@@ -119,12 +114,10 @@ public class SimpleChat : MonoBehaviour
 					o2 = RuntimeServices.Coerce( o2, typeof( string ) );
 				}
 				msg2 = ( string )o2;
-				float[] readHeights = heights;
-				index = ( current2 = index ) + 1;
-				h = readHeights[current2];
-				GUI.Label(new Rect(((float)10), y, logWidth, h), msg2, printGUIStyle);
+				h = heights[index++];
+				GUI.Label(new Rect(10, y, logWidth, h), msg2, printGUIStyle);
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator2, msg2);
-				y += h + ((float)10);
+				y += h + 10;
 			}
 			GUI.EndScrollView();
 		}
