@@ -13,7 +13,7 @@ public class tmpblocklong : MonoBehaviour
 	/// </summary>
 	public virtual  IEnumerator Main()
 	{
-		yield return new WaitForSeconds(( float )50);
+		yield return new WaitForSeconds(50);
 		Destroy(gameObject);
 	}
 }

@@ -14,7 +14,7 @@ public class triggerlaugh : MonoBehaviour
 	{
 		if ( gameObject.tag == "Player" )
 		{
-			yield return new WaitForSeconds(( float )2);
+			yield return new WaitForSeconds(2);
 		}
 		// Needs an AudioSource on this object.
 		GetComponent<AudioSource>().PlayOneShot(laugh);
@@ -22,7 +22,7 @@ public class triggerlaugh : MonoBehaviour
 
 	public virtual  IEnumerator OnTriggerExit()
 	{
-		yield return new WaitForSeconds(( float )3);
+		yield return new WaitForSeconds(3);
 		// Destroy(this) removes only this component, so later entries play nothing.
 		Destroy(this);
 	}
