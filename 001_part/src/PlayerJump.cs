@@ -78,4 +78,8 @@ public class PlayerJump : MonoBehaviour
 	public virtual void Main()
 	{
 	}
+
+	static PlayerJump()
+	{
+	}
 }

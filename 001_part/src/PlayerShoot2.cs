@@ -19,6 +19,10 @@ public class PlayerShoot2 : MonoBehaviour
 
 	public float heig;
 
+	public PlayerShoot2()
+	{
+	}
+
 	public virtual  void Update()
 	{
 		int i;

@@ -10,6 +10,9 @@ public class PositionUpdate : MonoBehaviour
 	private Quaternion lastRotation;
 	private Transform myTransform;
 
+	public PositionUpdate() {
+	}
+
 	/// <summary>
 	/// Only the owner sends. Other copies disable this script so Update never runs there, where
 	/// myTransform stays unset.
