@@ -20,28 +20,25 @@ public class HomeScript : MonoBehaviour {
 			
 			// Recomputed every frame to track screen size: width 800, wid 4 gives 200 px.
 			float w = Screen.width / wid;
-			Rect insetW = GetComponent<GUITexture>().pixelInset;
-			insetW.width = w;
-			GetComponent<GUITexture>().pixelInset = insetW;
+			Rect pixelInset = GetComponent<GUITexture>().pixelInset;
+			pixelInset.width = w;
+			GetComponent<GUITexture>().pixelInset = pixelInset;
 		
-			float h = Screen.height / heig;
-			Rect insetH = GetComponent<GUITexture>().pixelInset;
-			insetH.height = h;
-			GetComponent<GUITexture>().pixelInset = insetH;
+			Rect pixelInset2 = GetComponent<GUITexture>().pixelInset;
+			pixelInset2.height = Screen.height / heig;
+			GetComponent<GUITexture>().pixelInset = pixelInset2;
 			
 			
 			
 			// x is half the width over posx: 800/2/2 = 200 px.
-			float x = Screen.width / 2 / posx;
-			Rect insetX = GetComponent<GUITexture>().pixelInset;
-			insetX.x = x;
-			GetComponent<GUITexture>().pixelInset = insetX;
+			Rect pixelInset3 = GetComponent<GUITexture>().pixelInset;
+			pixelInset3.x = Screen.width / 2 / posx;
+			GetComponent<GUITexture>().pixelInset = pixelInset3;
 
 		
-			float y = Screen.height / 2 / posy;
-			Rect insetY = GetComponent<GUITexture>().pixelInset;
-			insetY.y = y;
-			GetComponent<GUITexture>().pixelInset = insetY;
+			Rect pixelInset4 = GetComponent<GUITexture>().pixelInset;
+			pixelInset4.y = Screen.height / 2 / posy;
+			GetComponent<GUITexture>().pixelInset = pixelInset4;
 			
 			
 		
